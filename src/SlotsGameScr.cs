@@ -1,0 +1,166 @@
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using UnityEngine;
+
+[Serializable]
+public partial class SlotsGameScr : MonoBehaviour
+{
+	public GameObject LeverObj;
+	
+	public GameObject SlotAObj;
+	
+	public GameObject SlotBObj;
+	
+	public GameObject SlotCObj;
+	
+	public GameObject PrtcLife;
+	
+	public GameObject PrtcLifes;
+	
+	public GameObject PrtcBow;
+	
+	public GameObject PrtcWings;
+	
+	public GameObject NoWin;
+	
+	/// <summary>
+	/// dragged is the stage of one play: 0 idle, 1 lever going down, 2 lever coming back, 3 reels
+	/// spinning, 4 finished. Nothing returns it to 0, so only one play is possible.
+	/// </summary>
+	private int dragged;
+	
+	private int SlotAnum;
+	
+	private int SlotBnum;
+	
+	private int SlotCnum;
+	
+	private float spintimer;
+	
+	public GameObject HudTrophyPref;
+	
+	public SlotsGameScr()
+	{
+		this.SlotAnum = 1;
+		this.SlotBnum = 1;
+		this.SlotCnum = 1;
+	}
+	
+	public virtual void Main()
+	{
+	}
+	
+	public virtual void Start()
+	{
+		// Random.Range with ints excludes the upper bound, so each slot gets a value from 1 to 4.
+		this.SlotAnum = UnityEngine.Random.Range(1, 5);
+		this.SlotBnum = UnityEngine.Random.Range(1, 5);
+		this.SlotCnum = UnityEngine.Random.Range(1, 5);
+		this.CheckSlots();
+	}
+
+	public virtual void Update()
+	{
+		if (this.dragged == 3)
+		{
+			if (!(this.spintimer <= 0))
+			{
+				// The reels turn at 500 degrees per second. spintimer starts at 6 and drops by 2
+				// per second, so the spin lasts about 3 seconds.
+				this.SlotAObj.transform.Rotate(500f * Time.deltaTime, (float)0, (float)0);
+				this.SlotBObj.transform.Rotate(500f * Time.deltaTime, (float)0, (float)0);
+				this.SlotCObj.transform.Rotate(500f * Time.deltaTime, (float)0, (float)0);
+				this.spintimer -= (float)2 * Time.deltaTime;
+			}
+			else
+			{
+				this.dragged = 4;
+				this.spintimer = (float)0;
+				// The final symbols are drawn only after the spin ends, and the spin angles do not
+				// decide them.
+				this.SlotAnum = UnityEngine.Random.Range(1, 5);
+				this.SlotBnum = UnityEngine.Random.Range(1, 5);
+				this.SlotCnum = UnityEngine.Random.Range(1, 5);
+				this.CheckSlots();
+			}
+		}
+		if (this.dragged == 1)
+		{
+			// The lever swings down at 300 degrees per second until it reaches 60 degrees, then
+			// starts coming back.
+			if (!(this.LeverObj.transform.localEulerAngles.x >= 60f))
+			{
+				float a = this.LeverObj.transform.localEulerAngles.x + 300f * Time.deltaTime;
+				Vector3 localEulerAngles = this.LeverObj.transform.localEulerAngles;
+				localEulerAngles.x = a;
+				this.LeverObj.transform.localEulerAngles = localEulerAngles;
+			}
+			else
+			{
+				this.dragged = 2;
+			}
+		}
+		if (this.dragged == 2)
+		{
+			if (!(this.LeverObj.transform.localEulerAngles.x <= 10f))
+			{
+				// The lever returns at 200 degrees per second and stops once it is at or below 10
+				// degrees.
+				float a2 = this.LeverObj.transform.localEulerAngles.x - 200f * Time.deltaTime;
+				Vector3 localEulerAngles2 = this.LeverObj.transform.localEulerAngles;
+				localEulerAngles2.x = a2;
+				this.LeverObj.transform.localEulerAngles = localEulerAngles2;
+			}
+			else
+			{
+				// Each reel starts at a random angle from 0 to 349 degrees, so the reels do not
+				// spin in step.
+				int num = UnityEngine.Random.Range(0, 350);
+				Vector3 localEulerAngles3 = this.SlotAObj.transform.localEulerAngles;
+				localEulerAngles3.x = (float)num;
+				this.SlotAObj.transform.localEulerAngles = localEulerAngles3;
+				int num2 = UnityEngine.Random.Range(0, 350);
+				Vector3 localEulerAngles4 = this.SlotBObj.transform.localEulerAngles;
+				localEulerAngles4.x = (float)num2;
+				this.SlotBObj.transform.localEulerAngles = localEulerAngles4;
+				int num3 = UnityEngine.Random.Range(0, 350);
+				Vector3 localEulerAngles5 = this.SlotCObj.transform.localEulerAngles;
+				localEulerAngles5.x = (float)num3;
+				this.SlotCObj.transform.localEulerAngles = localEulerAngles5;
+				this.dragged = 3;
+				this.spintimer = (float)6;
+				int num4 = 0;
+				// The lever snaps back to 0 degrees so it rests upright while the reels spin.
+				Vector3 localEulerAngles6 = this.LeverObj.transform.localEulerAngles;
+				localEulerAngles6.x = (float)num4;
+				this.LeverObj.transform.localEulerAngles = localEulerAngles6;
+			}
+		}
+		if (Input.GetKeyDown("space") || Input.GetKeyDown(KeyCode.Joystick1Button1))
+		{
+			// The keyboard, the joystick and a mouse click all start a play only from stage 0.
+			if (this.dragged == 0)
+			{
+				this.dragged = 1;
+				this.audio.Play();
+			}
+		}
+	}
+	
+	public virtual void OnMouseDown()
+	{
+		if (this.dragged == 0)
+		{
+			this.dragged = 1;
+			this.audio.Play();
+		}
+	}
+	
+	public virtual IEnumerator ChangeScene()
+	{
+		// Waits 3 seconds so the result stays on screen before LevelClear loads.
+		yield return new WaitForSeconds((float)3);
+		Application.LoadLevel("LevelClear");
+	}
+}

@@ -1,0 +1,25 @@
+using System;
+using UnityEngine;
+using UnityScript;
+using UnityScript.Lang;
+using Boo;
+using Boo.Lang;
+
+/// <summary>
+/// Empty hooks; the component has no effect.
+/// </summary>
+[Serializable()]
+public class VolumeCheck : MonoBehaviour
+{
+    public virtual void Start()
+    {
+    }
+
+    public virtual void Update()
+    {
+    }
+
+    public virtual void Main()
+    {
+    }
+}

@@ -1,0 +1,120 @@
+using System;
+using UnityEngine;
+
+/// <summary>
+/// Drives world selection from the swipe index: it spins the chosen world's model, shows its name
+/// and records where that world starts in SaveLoadScr.
+/// </summary>
+[Serializable]
+public class WorldSelScr : MonoBehaviour
+{
+	[NonSerialized]
+	public static byte selected = 1;
+
+	private int tmpTotalStars;
+
+	public GameObject HudTrophyPref;
+	
+	private bool showTrophy;
+	
+	public virtual void Main()
+	{
+	}
+	
+	public virtual void Update()
+	{
+		bool flag = true;
+		if (this.showTrophy == flag)
+		{
+			this.showTrophy = false;
+			// Clearing the flag before spawning means only one trophy banner appears per request,
+			// not one each frame.
+			UnityEngine.Object.Instantiate(this.HudTrophyPref, new Vector3(0.5f, 0.1f, (float)160), Quaternion.identity);
+		}
+		if (Input.GetKeyUp("escape"))
+		{
+			Application.LoadLevel("StartMenu");
+		}
+		// Keeps selected within 1..4 by wrapping. Because it is a byte, the only value below 1 is
+		// 0, which wraps to 4.
+		if ((int)WorldSelScr.selected > 4)
+		{
+			WorldSelScr.selected = (byte)1;
+		}
+		if ((int)WorldSelScr.selected < 1)
+		{
+			WorldSelScr.selected = (byte)4;
+		}
+		// A swipe index of 0..4 maps to worlds 1..5, and any other value changes nothing. Each
+		// world's starting level is 4 + 6 * index, so index 2 gives 16. This runs every frame, so
+		// the chosen model keeps turning at 30 degrees per second.
+		int currentValue = SwipeControl.currentValue;
+		if (currentValue == 0)
+		{
+			Transform transform = base.transform.Find("ObjWorld1");
+			transform.transform.Rotate(Vector3.up * Time.deltaTime * 30f);
+			
+			Transform transform2 = base.transform.Find("WorldTitle");
+			// The title and its shadow must carry the same text, or the shadow no longer lines up
+			// with the title.
+			transform2.guiText.text = "World 1";
+			
+			Transform transform3 = base.transform.Find("WorldShadow");
+			transform3.guiText.text = "World 1";
+			SaveLoadScr.CurrentLevel = 4;
+			SaveLoadScr.CurrentWorld = 1;
+		}
+		else if (currentValue == 1)
+		{
+			Transform transform = base.transform.Find("ObjWorld2");
+			transform.transform.Rotate(Vector3.up * Time.deltaTime * 30f);
+			
+			Transform transform2 = base.transform.Find("WorldTitle");
+			transform2.guiText.text = "World 2";
+			
+			Transform transform3 = base.transform.Find("WorldShadow");
+			transform3.guiText.text = "World 2";
+			SaveLoadScr.CurrentLevel = 10;
+			SaveLoadScr.CurrentWorld = 2;
+		}
+		else if (currentValue == 2)
+		{
+			Transform transform = base.transform.Find("ObjWorld3");
+			transform.transform.Rotate(Vector3.up * Time.deltaTime * 30f);
+			
+			Transform transform2 = base.transform.Find("WorldTitle");
+			transform2.guiText.text = "World 3";
+			
+			Transform transform3 = base.transform.Find("WorldShadow");
+			transform3.guiText.text = "World 3";
+			SaveLoadScr.CurrentLevel = 16;
+			SaveLoadScr.CurrentWorld = 3;
+		}
+		else if (currentValue == 3)
+		{
+			Transform transform = base.transform.Find("ObjWorld4");
+			transform.transform.Rotate(Vector3.up * Time.deltaTime * 30f);
+			
+			Transform transform2 = base.transform.Find("WorldTitle");
+			transform2.guiText.text = "World 4";
+			
+			Transform transform3 = base.transform.Find("WorldShadow");
+			transform3.guiText.text = "World 4";
+			SaveLoadScr.CurrentLevel = 22;
+			SaveLoadScr.CurrentWorld = 4;
+		}
+		else if (currentValue == 4)
+		{
+			Transform transform = base.transform.Find("ObjWorld5");
+			transform.transform.Rotate(Vector3.up * Time.deltaTime * 30f);
+			
+			Transform transform2 = base.transform.Find("WorldTitle");
+			transform2.guiText.text = "World 5";
+			
+			Transform transform3 = base.transform.Find("WorldShadow");
+			transform3.guiText.text = "World 5";
+			SaveLoadScr.CurrentLevel = 28;
+			SaveLoadScr.CurrentWorld = 5;
+		}
+	}
+}

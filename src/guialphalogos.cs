@@ -1,0 +1,46 @@
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using UnityEngine;
+
+[Serializable]
+public class guialphalogos : MonoBehaviour
+{
+	private bool dochange;
+	
+	public GameObject secondlogo;
+	
+	public virtual void Main()
+	{
+	}
+	
+	public virtual IEnumerator Start()
+	{
+		// The logo stays fully visible for 3 seconds before the fade starts.
+		yield return new WaitForSeconds((float)3);
+		this.dochange = true;
+	}
+	
+	public virtual void Update()
+	{
+		bool flag = true;
+		if (this.dochange == flag)
+		{
+			if (!(this.guiTexture.color.a <= 0))
+			{
+				// Fades out at 1 alpha per second. From full opacity this takes about 1 second.
+				float a = this.guiTexture.color.a - (float)1 * Time.deltaTime;
+				Color color = this.guiTexture.color;
+				color.a = a;
+				this.guiTexture.color = color;
+			}
+			else
+			{
+				// When the logo reaches zero alpha it turns on the next logo and then removes
+				// itself, so the hand-off happens only once.
+				this.secondlogo.SetActive(true);
+				Destroy(this.gameObject);
+			}
+		}
+	}
+}
