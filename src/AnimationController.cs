@@ -255,7 +255,7 @@ Vector3 movement=velocity;
 public virtual void OnTriggerEnter (Collider otherObj){
 
     if( otherObj.tag == "Trap" && GameInit.hurtdelay<1) {
-       // The hurt delay of 20 blocks further trap damage until other code brings it below 1.
+       // The hurt delay of 20 blocks further trap damage until GameInit counts it below 1.
        GameInit.hurtdelay = 20;
         GameInit.PlayerHealth--;
        if(GameInit.CharPower>0){

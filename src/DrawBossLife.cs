@@ -1,7 +1,7 @@
 using UnityEngine;
 
 /// <summary>
-/// Holds four boss textures, but its LateUpdate draws nothing.
+/// Shows the boss's life on the HUD, one of four textures for a life of 0 to 3.
 /// </summary>
 [System.Serializable]
 public class DrawBossLife : MonoBehaviour {
@@ -16,6 +16,22 @@ public class DrawBossLife : MonoBehaviour {
 	}
 	
 	void LateUpdate(){
+		// Any other life keeps the last texture shown.
+		switch (GameInit.bosslife) {
+
+		case(0):
+			guiTexture.texture = bossTexA;
+			break;
+		case(1):
+			guiTexture.texture = bossTexB;
+			break;
+		case(2):
+			guiTexture.texture = bossTexC;
+			break;
+		case(3):
+			guiTexture.texture = bossTexD;
+			break;
+		}
 	}
 
 }

@@ -44,6 +44,21 @@ public class GameInit : MonoBehaviour
             GameInit.PlayerHealth = 1;
         }
     }
+    public virtual void Update()
+    {
+        // Shows the trophy banner that a boss asked for, once per request.
+        if (GameInit.showTrophy) {
+            GameInit.showTrophy = false;
+            UnityEngine.Object.Instantiate(this.HudTrophyPref, new UnityEngine.Vector3(0.5f, 0.1f, 160), UnityEngine.Quaternion.identity);
+        }
+        // The hurt delay runs out at 10 a second, so a hurt player is safe for about two seconds.
+        if (GameInit.hurtdelay > 0) {
+            GameInit.hurtdelay = GameInit.hurtdelay - 10 * UnityEngine.Time.deltaTime;
+            if (GameInit.hurtdelay < 0) {
+                GameInit.hurtdelay = 0;
+            }
+        }
+    }
     public virtual void Main()
     {
     }

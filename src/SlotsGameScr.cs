@@ -157,6 +157,78 @@ public partial class SlotsGameScr : MonoBehaviour
 		}
 	}
 	
+	/// <summary>
+	/// Turns each reel to its symbol, four to a reel at 90 degrees apart. After a play it pays
+	/// out: three 1s a life, three 2s three lives (and Lucky 3 the first time), three 3s the bow,
+	/// three 4s the wings; anything else shows NoWin. Then the clear screen follows.
+	/// </summary>
+	public virtual void CheckSlots()
+	{
+		Vector3 anglesA = this.SlotAObj.transform.localEulerAngles;
+		anglesA.x = (float)((this.SlotAnum - 1) * 90);
+		this.SlotAObj.transform.localEulerAngles = anglesA;
+		Vector3 anglesB = this.SlotBObj.transform.localEulerAngles;
+		anglesB.x = (float)((this.SlotBnum - 1) * 90);
+		this.SlotBObj.transform.localEulerAngles = anglesB;
+		Vector3 anglesC = this.SlotCObj.transform.localEulerAngles;
+		anglesC.x = (float)((this.SlotCnum - 1) * 90);
+		this.SlotCObj.transform.localEulerAngles = anglesC;
+		if (this.dragged != 4)
+		{
+			return;
+		}
+		if (this.SlotAnum == this.SlotBnum && this.SlotBnum == this.SlotCnum)
+		{
+			if (this.SlotAnum == 1)
+			{
+				SaveLoadScr.Lives += 1;
+				UnityEngine.Object.Instantiate(this.PrtcLife, this.transform.position, Quaternion.identity);
+			}
+			else if (this.SlotAnum == 2)
+			{
+				SaveLoadScr.Lives += 3;
+				UnityEngine.Object.Instantiate(this.PrtcLifes, this.transform.position, Quaternion.identity);
+				if (SaveLoadScr.TrfH == 0)
+				{
+					SaveLoadScr.TrfH = 1;
+					PlayerPrefs.SetInt("TrfH", SaveLoadScr.TrfH);
+					GameInit.TrophyText = "ACHIEVEMENT UNLOCKED!\nLUCKY 3";
+					UnityEngine.Object.Instantiate(this.HudTrophyPref, new Vector3(0.5f, 0.1f, (float)160), Quaternion.identity);
+				}
+			}
+			else if (this.SlotAnum == 3)
+			{
+				// The bow is power 2, or 3 beside the wings, as ItemPickScript grants it.
+				if (GameInit.CharPower == 0)
+				{
+					GameInit.CharPower = 2;
+				}
+				else if (GameInit.CharPower == 1)
+				{
+					GameInit.CharPower = 3;
+				}
+				UnityEngine.Object.Instantiate(this.PrtcBow, this.transform.position, Quaternion.identity);
+			}
+			else
+			{
+				if (GameInit.CharPower == 0)
+				{
+					GameInit.CharPower = 1;
+				}
+				else if (GameInit.CharPower == 2)
+				{
+					GameInit.CharPower = 3;
+				}
+				UnityEngine.Object.Instantiate(this.PrtcWings, this.transform.position, Quaternion.identity);
+			}
+		}
+		else
+		{
+			this.NoWin.SetActive(true);
+		}
+		this.StartCoroutine(this.ChangeScene());
+	}
+	
 	public virtual IEnumerator ChangeScene()
 	{
 		// Waits 3 seconds so the result stays on screen before LevelClear loads.

@@ -13,10 +13,18 @@ public class UnlckTrphy5 : MonoBehaviour
 	}
 	
 	/// <summary>
-	/// Waits 3 seconds and then always loads LevelClear. The HudTrophyPref field is not used.
+	/// Wins Angel Rescued the first time, with its banner, then waits 3 seconds and always loads
+	/// LevelClear.
 	/// </summary>
 	public virtual IEnumerator Start()
 	{
+		if (SaveLoadScr.TrfE == 0)
+		{
+			SaveLoadScr.TrfE = 1;
+			PlayerPrefs.SetInt("TrfE", SaveLoadScr.TrfE);
+			GameInit.TrophyText = "ACHIEVEMENT UNLOCKED!\nANGEL RESCUED";
+			UnityEngine.Object.Instantiate(this.HudTrophyPref, new Vector3(0.5f, 0.1f, (float)160), Quaternion.identity);
+		}
 		yield return new WaitForSeconds((float)3);
 		Application.LoadLevel("LevelClear");
 	}

@@ -21,6 +21,29 @@ public class WorldSelScr : MonoBehaviour
 	{
 	}
 	
+	/// <summary>
+	/// Totals the best stars of the 24 levels, as CharacterSel does, and wins Counting Stars at 36
+	/// and Star Collector at 72, each once; Update then shows the banner.
+	/// </summary>
+	public virtual void Start()
+	{
+		this.tmpTotalStars = SaveLoadScr.WaLaStr + SaveLoadScr.WaLbStr + SaveLoadScr.WaLcStr + SaveLoadScr.WaLdStr + SaveLoadScr.WaLeStr + SaveLoadScr.WaLfStr + SaveLoadScr.WbLaStr + SaveLoadScr.WbLbStr + SaveLoadScr.WbLcStr + SaveLoadScr.WbLdStr + SaveLoadScr.WbLeStr + SaveLoadScr.WbLfStr + SaveLoadScr.WcLaStr + SaveLoadScr.WcLbStr + SaveLoadScr.WcLcStr + SaveLoadScr.WcLdStr + SaveLoadScr.WcLeStr + SaveLoadScr.WcLfStr + SaveLoadScr.WdLaStr + SaveLoadScr.WdLbStr + SaveLoadScr.WdLcStr + SaveLoadScr.WdLdStr + SaveLoadScr.WdLeStr + SaveLoadScr.WdLfStr;
+		if (this.tmpTotalStars >= 36 && SaveLoadScr.TrfF == 0)
+		{
+			SaveLoadScr.TrfF = 1;
+			PlayerPrefs.SetInt("TrfF", SaveLoadScr.TrfF);
+			GameInit.TrophyText = "ACHIEVEMENT UNLOCKED!\nCOUNTING STARS";
+			this.showTrophy = true;
+		}
+		if (this.tmpTotalStars >= 72 && SaveLoadScr.TrfG == 0)
+		{
+			SaveLoadScr.TrfG = 1;
+			PlayerPrefs.SetInt("TrfG", SaveLoadScr.TrfG);
+			GameInit.TrophyText = "ACHIEVEMENT UNLOCKED!\nSTAR COLLECTOR";
+			this.showTrophy = true;
+		}
+	}
+	
 	public virtual void Update()
 	{
 		bool flag = true;
