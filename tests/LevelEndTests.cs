@@ -54,20 +54,13 @@ public class LevelEndTests : SceneTest
         Assert.Equal(1, PlayerPrefs.GetInt("TrfE"));
         Assert.Equal(1, Count("Banner"));
         Host.Frame();
-        Assert.Equal("ACHIEVEMENT UNLOCKED!\nANGEL RESCUED", GameObject.Find("TrophyText").guiText.text);
+        Assert.Equal("ACHIEVEMENT UNLOCKED!\nANGEL RESCUED", BannerText());
         Host.Run(3);
         Assert.Equal("LevelClear", Application.loadedLevelName);
 
         Make("Ending", typeof(UnlckTrphy5)).GetComponent<UnlckTrphy5>().HudTrophyPref = Banner();
         Host.Frame();
         Assert.Equal(0, Count("Banner"));
-    }
-
-    static GameObject Banner()
-    {
-        GameObject banner = Prefab("Banner", typeof(TrphyunlckBanner));
-        Child(banner, "TrophyText", typeof(GUIText));
-        return Host.Prefab(banner);
     }
 
     GameObject noWin;
@@ -124,7 +117,7 @@ public class LevelEndTests : SceneTest
         Assert.Equal(1, PlayerPrefs.GetInt("TrfH"));
         Assert.Equal(1, Count("Banner"));
         Host.Frame();
-        Assert.Equal("ACHIEVEMENT UNLOCKED!\nLUCKY 3", GameObject.Find("TrophyText").guiText.text);
+        Assert.Equal("ACHIEVEMENT UNLOCKED!\nLUCKY 3", BannerText());
         Assert.Equal(90, slots.SlotAObj.transform.localEulerAngles.x, 2);
         Assert.False(noWin.activeSelf);
         Host.Run(2.8f);

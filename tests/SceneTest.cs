@@ -91,4 +91,24 @@ public abstract class SceneTest : IDisposable
     }
 
     protected static Texture2D Texture() => new Texture2D(1, 1);
+
+    protected static GameObject Banner()
+    {
+        GameObject banner = Prefab("Banner", typeof(TrphyunlckBanner));
+        Child(banner, "TrophyText", typeof(GUIText));
+        return Host.Prefab(banner);
+    }
+
+    protected static string BannerText() => GameObject.Find("TrophyText").guiText.text;
+
+    protected static GameObject WorldMenu()
+    {
+        GameObject menu = Make("WorldMenu");
+        for (int i = 1; i <= 5; i++)
+            Child(menu, "ObjWorld" + i);
+        Child(menu, "WorldTitle", typeof(GUIText));
+        Child(menu, "WorldShadow", typeof(GUIText));
+        menu.AddComponent<WorldSelScr>().HudTrophyPref = Banner();
+        return menu;
+    }
 }
