@@ -45,6 +45,7 @@ public abstract class SceneTest : IDisposable
     {
         GameObject child = Make(name, components);
         child.transform.parent = parent.transform;
+        child.transform.localPosition = Vector3.zero;
         return child;
     }
 
