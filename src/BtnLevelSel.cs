@@ -123,6 +123,10 @@ public class BtnLevelSel : MonoBehaviour
 
     IEnumerator ChangeScene()
     {
+        // Pressed from the pause screen, the pause must be lifted first, or the wait below never
+        // ends while time is stopped.
+        PauseScr.paused = false;
+        Time.timeScale = 1;
         yield return new WaitForSeconds(0.6f);
         // World 1 level 4 plays an intro scene instead of the level loader.
         if (SaveLoadScr.CurrentWorld == 1 && SaveLoadScr.CurrentLevel == 4)
