@@ -105,4 +105,15 @@ public class HudTests : SceneTest
         Host.Frame();
         Assert.Same(draw.bossTexA, life.guiTexture.texture);
     }
+
+    [Fact]
+    public void TheLevelTitleNamesTheWorldAndItsLevel()
+    {
+        SaveLoadScr.CurrentLevel = 16;
+        GameObject title = Text<DrawLevel>();
+        Host.Frame();
+        Assert.Equal(3, SaveLoadScr.CurrentWorld);
+        Assert.Equal("World 3 - 1", title.guiText.text);
+        Assert.Equal("World 3 - 1", Shadow(title));
+    }
 }
