@@ -130,7 +130,7 @@ namespace UnityEngine
     {
         public bool enabled { get; set; } = true;
 
-        public Material material { get; set; } = new Material();
+        public Material material { get; private set; } = new Material();
 
         internal override Component Copy()
         {

@@ -147,14 +147,14 @@ namespace UnityEngine
         public static Quaternion Euler(Vector3 euler) => Euler(euler.x, euler.y, euler.z);
 
         /// <summary>
-        /// The rotation that turns the z axis to the forward direction, with y toward upwards.
+        /// The rotation that turns the z axis to the forward direction, with y kept up.
         /// </summary>
-        public static Quaternion LookRotation(Vector3 forward, Vector3 upwards)
+        public static Quaternion LookRotation(Vector3 forward)
         {
             Vector3 f = forward.normalized;
             if (f.magnitude == 0)
                 return identity;
-            Vector3 r = Vector3.Cross(upwards, f).normalized;
+            Vector3 r = Vector3.Cross(Vector3.up, f).normalized;
             if (r.magnitude == 0)
                 r = Vector3.Cross(Vector3.forward, f).normalized;
             Vector3 u = Vector3.Cross(f, r);
@@ -182,8 +182,6 @@ namespace UnityEngine
             }
             return q;
         }
-
-        public static Quaternion LookRotation(Vector3 forward) => LookRotation(forward, Vector3.up);
 
         public static Quaternion Inverse(Quaternion q)
         {
@@ -233,7 +231,7 @@ namespace UnityEngine
     {
         float[] cells;
 
-        public float this[int row, int column]
+        float this[int row, int column]
         {
             get => cells == null ? 0 : cells[row * 4 + column];
             set
@@ -412,15 +410,13 @@ namespace UnityEngine
     public static class Random
     {
         static System.Random source = new System.Random();
-        static int seedValue;
 
         /// <summary>
         /// Setting the seed makes the numbers that follow the same on every run.
         /// </summary>
         public static int seed
         {
-            get => seedValue;
-            set => source = new System.Random(seedValue = value);
+            set => source = new System.Random(value);
         }
 
         /// <summary>

@@ -215,7 +215,7 @@ namespace UnityEngine
 
     public static class Physics
     {
-        public static Vector3 gravity { get; set; } = new Vector3(0, -9.81f, 0);
+        public static Vector3 gravity => new Vector3(0, -9.81f, 0);
 
         /// <summary>
         /// The nearest enabled collider on an active object whose box the ray meets within the
