@@ -9,8 +9,8 @@ using Xunit;
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
 /// <summary>
-/// Each test starts on an empty scene, with the game's statics as a new process has them and a
-/// PlayerPrefs file of its own.
+/// Each test starts on an empty scene, with the game's statics as a new process has them, the
+/// same random numbers and a PlayerPrefs file of its own.
 /// </summary>
 public abstract class SceneTest : IDisposable
 {
@@ -29,6 +29,7 @@ public abstract class SceneTest : IDisposable
         Environment.SetEnvironmentVariable("PLAYERPREFS_FILE", prefsFile);
         Host.NewScene();
         AudioListener.volume = 1;
+        UnityEngine.Random.seed = 1;
     }
 
     public void Dispose() => File.Delete(prefsFile);
