@@ -300,8 +300,8 @@ namespace UnityEngine
             get
             {
                 foreach (GameObject obj in GameObject.FindGameObjectsWithTag("MainCamera"))
-                    if (obj.GetComponent<Camera>() != null)
-                        return obj.GetComponent<Camera>();
+                    if (obj.GetComponent<Camera>() is Camera camera)
+                        return camera;
                 return null;
             }
         }

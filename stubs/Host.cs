@@ -64,7 +64,7 @@ namespace UnityEngine
             inFrame = true;
             Time.Advance(frameTime);
             foreach (MonoBehaviour behaviour in Live<MonoBehaviour>())
-                if (!behaviour.started && behaviour.enabled && !behaviour.destroyed)
+                if (!behaviour.started && behaviour.enabled)
                 {
                     behaviour.started = true;
                     Call(behaviour, "Start", null);
@@ -108,7 +108,7 @@ namespace UnityEngine
         static void Each(string message)
         {
             foreach (MonoBehaviour behaviour in Live<MonoBehaviour>())
-                if (behaviour.started && behaviour.enabled && !behaviour.destroyed && behaviour.gameObject.activeInHierarchy)
+                if (behaviour.started && behaviour.enabled && behaviour.gameObject.activeInHierarchy)
                     Call(behaviour, message, null);
         }
 

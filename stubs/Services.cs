@@ -184,11 +184,20 @@ namespace UnityEngine
     {
         static string FilePath => Environment.GetEnvironmentVariable("PLAYERPREFS_FILE") ?? "PlayerPrefs.txt";
 
+        static string readPath;
+        static Dictionary<string, int> values;
+
+        /// <summary>
+        /// The file's values, read once for each file and kept in step with it by SetInt.
+        /// </summary>
         static Dictionary<string, int> Read()
         {
-            var values = new Dictionary<string, int>();
-            if (File.Exists(FilePath))
-                foreach (string line in File.ReadAllLines(FilePath))
+            if (readPath == FilePath)
+                return values;
+            readPath = FilePath;
+            values = new Dictionary<string, int>();
+            if (File.Exists(readPath))
+                foreach (string line in File.ReadAllLines(readPath))
                 {
                     int split = line.LastIndexOf('=');
                     if (split > 0)
@@ -201,9 +210,8 @@ namespace UnityEngine
 
         public static void SetInt(string key, int value)
         {
-            Dictionary<string, int> values = Read();
-            values[key] = value;
-            File.WriteAllLines(FilePath, values.Select(pair => pair.Key + "=" + pair.Value));
+            Read()[key] = value;
+            File.WriteAllLines(readPath, values.Select(pair => pair.Key + "=" + pair.Value));
         }
     }
 
