@@ -26,6 +26,14 @@ public class LevelEndTests : SceneTest
         Assert.Equal(0, PlayerPrefs.GetInt("WaLbStr"));
         Assert.True(stars.guiTexture.enabled);
         Assert.Same(draw.starsa, stars.guiTexture.texture);
+
+        Host.NewScene();
+        GameInit.STARS = 3;
+        SaveLoadScr.WaLbStr = 2;
+        Make("Stars", typeof(GUITexture), typeof(DrawStarsLvl));
+        Host.Run(0.3f);
+        Assert.Equal(3, SaveLoadScr.WaLbStr);
+        Assert.Equal(3, PlayerPrefs.GetInt("WaLbStr"));
     }
 
     [Fact]
@@ -140,8 +148,14 @@ public class LevelEndTests : SceneTest
     }
 
     [Fact]
-    public void TheBowAndTheWingsAddToThePowerHeld()
+    public void OnesWinALifeAndTheBowAndTheWingsAddToThePowerHeld()
     {
+        Play(Machine(), 1, 1, 1);
+        Assert.Equal(4, SaveLoadScr.Lives);
+        Assert.Equal(1, Count("Life"));
+
+        Host.NewScene();
+
         GameInit.CharPower = 1;
         Play(Machine(), 3, 3, 3);
         Assert.Equal(3, GameInit.CharPower);
