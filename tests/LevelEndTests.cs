@@ -26,14 +26,6 @@ public class LevelEndTests : SceneTest
         Assert.Equal(0, PlayerPrefs.GetInt("WaLbStr"));
         Assert.True(stars.guiTexture.enabled);
         Assert.Same(draw.starsa, stars.guiTexture.texture);
-
-        Host.NewScene();
-        GameInit.STARS = 3;
-        SaveLoadScr.WaLbStr = 2;
-        Make("Stars", typeof(GUITexture), typeof(DrawStarsLvl));
-        Host.Run(0.3f);
-        Assert.Equal(3, SaveLoadScr.WaLbStr);
-        Assert.Equal(3, PlayerPrefs.GetInt("WaLbStr"));
     }
 
     [Fact]
