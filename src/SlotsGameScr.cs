@@ -164,15 +164,9 @@ public partial class SlotsGameScr : MonoBehaviour
 	/// </summary>
 	public virtual void CheckSlots()
 	{
-		Vector3 anglesA = this.SlotAObj.transform.localEulerAngles;
-		anglesA.x = (float)((this.SlotAnum - 1) * 90);
-		this.SlotAObj.transform.localEulerAngles = anglesA;
-		Vector3 anglesB = this.SlotBObj.transform.localEulerAngles;
-		anglesB.x = (float)((this.SlotBnum - 1) * 90);
-		this.SlotBObj.transform.localEulerAngles = anglesB;
-		Vector3 anglesC = this.SlotCObj.transform.localEulerAngles;
-		anglesC.x = (float)((this.SlotCnum - 1) * 90);
-		this.SlotCObj.transform.localEulerAngles = anglesC;
+		this.SlotAObj.transform.localEulerAngles = new Vector3((float)((this.SlotAnum - 1) * 90), (float)0, (float)0);
+		this.SlotBObj.transform.localEulerAngles = new Vector3((float)((this.SlotBnum - 1) * 90), (float)0, (float)0);
+		this.SlotCObj.transform.localEulerAngles = new Vector3((float)((this.SlotCnum - 1) * 90), (float)0, (float)0);
 		if (this.dragged != 4)
 		{
 			return;

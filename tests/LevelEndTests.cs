@@ -105,6 +105,18 @@ public class LevelEndTests : SceneTest
         Random.seed = seed;
         while ((int)dragged.GetValue(slots) != 4)
             Host.Frame();
+        Faces(slots.SlotAObj, a);
+        Faces(slots.SlotBObj, b);
+        Faces(slots.SlotCObj, c);
+    }
+
+    /// <summary>
+    /// The reel is turned to the symbol's (n - 1) * 90 degrees about x and no other way.
+    /// </summary>
+    static void Faces(GameObject reel, int symbol)
+    {
+        Quaternion turned = reel.transform.localRotation, wanted = Quaternion.Euler((symbol - 1) * 90, 0, 0);
+        Assert.Equal(1, System.Math.Abs(turned.x * wanted.x + turned.y * wanted.y + turned.z * wanted.z + turned.w * wanted.w), 3);
     }
 
     [Fact]
@@ -118,7 +130,6 @@ public class LevelEndTests : SceneTest
         Assert.Equal(1, Count("Banner"));
         Host.Frame();
         Assert.Equal("ACHIEVEMENT UNLOCKED!\nLUCKY 3", BannerText());
-        Assert.Equal(90, slots.SlotAObj.transform.localEulerAngles.x, 2);
         Assert.False(noWin.activeSelf);
         Host.Run(2.8f);
         Assert.Equal("", Application.loadedLevelName);

@@ -184,7 +184,7 @@ public class MenuTests : SceneTest
     public void OptionsToggleTheControlsBlockSwipesAndSilenceTheMusic()
     {
         GameObject toggle = Make("Controllers", typeof(BtnControllers));
-        toggle.SendMessage("OnClick");
+        Click(toggle);
         Assert.Equal(1, SaveLoadScr.useControll);
         GameObject touchOnly = Make("TouchStick", typeof(HideifContrlr));
         SaveLoadScr.MusicOpts = 0;
@@ -206,7 +206,7 @@ public class MenuTests : SceneTest
         Click(play);
         Host.Run(1);
         Assert.Equal(0, Application.loadedLevel);
-        toggle.SendMessage("OnClick");
+        Click(toggle);
         Assert.Equal(0, SaveLoadScr.useControll);
     }
 
@@ -271,7 +271,7 @@ public class MenuTests : SceneTest
         Assert.False(PauseScr.paused);
         Press(KeyCode.Joystick1Button9);
         Assert.False(PauseScr.paused);
-        SaveLoadScr.useControll = 1;
+        Click(Make("Controllers", typeof(BtnControllers)));
         Press(KeyCode.Joystick1Button9);
         Assert.True(PauseScr.paused);
         Press(KeyCode.Joystick1Button7);
