@@ -58,6 +58,7 @@ public virtual void Update(){
 		bool flag;flag=true;
 GameObject[] allenemies=GameObject.FindGameObjectsWithTag("Enemy");
 GameObject closestEnemy=null;
+mytarget=null;
 // Only enemies within 8 units count; dist is cut to an int, so the next one must be closer by
 // whole units.
 int dist=8;

@@ -134,7 +134,7 @@ public class BossScrB : MonoBehaviour
 										
 								// Runs only once, because action moves straight to 4, which no
 								// case handles.
-								StartCoroutine(SpawnEnemies());
+								StartCoroutine("SpawnEnemies");
 								
 								action=4;
 								break;
@@ -222,7 +222,8 @@ for (var i = 0; i < 5; i ++)
 			animationTarget.Play("hurt001");
 			Instantiate(BloodPrtcl, new Vector3(transform.position.x, transform.position.y+2.3f, transform.position.z), Quaternion.identity);
 			StartCoroutine(showcollider());
-			// A stomp makes the boss hide and relocate.
+			// A stomp makes the boss hide and relocate, and stops the volleys until it attacks again.
+			StopCoroutine("SpawnEnemies");
 			action=1;
 			
 			}

@@ -38,10 +38,10 @@ public class BtnAtk1 : MonoBehaviour
                 if (atck == 0 && guiTexture.HitTest(touch.position))
                     atck = 1;
 
-                // Any touch outside the button resets atck, so with several touches the last one
-                // checked in the loop decides the result.
+                // A lone touch outside the button resets atck; with several touches, only the
+                // button's own touch ending does.
                 if ((touch.phase == TouchPhase.Ended && guiTexture.HitTest(touch.position)) ||
-                    guiTexture.HitTest(touch.position) == false)
+                    (Input.touchCount == 1 && guiTexture.HitTest(touch.position) == false))
                     atck = 0;
             }
         }

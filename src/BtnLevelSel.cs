@@ -105,8 +105,7 @@ public class BtnLevelSel : MonoBehaviour
         }
         else
         {
-            // Without focus only the size is restored; the position stays at whatever was last
-            // set.
+            // Without focus the size and position are restored.
             var width = startSize.width;
             var tempPixleInset = guiTexture.pixelInset;
             tempPixleInset.width = width;
@@ -115,6 +114,8 @@ public class BtnLevelSel : MonoBehaviour
             var height = startSize.height;
             tempPixleInset = guiTexture.pixelInset;
             tempPixleInset.height = height;
+            tempPixleInset.x = startSize.x;
+            tempPixleInset.y = startSize.y;
             guiTexture.pixelInset = tempPixleInset;
         }
         }

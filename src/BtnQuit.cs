@@ -113,6 +113,8 @@ public class BtnQuit : MonoBehaviour
                 var height = startSize.height;
                 tempPixleInset = guiTexture.pixelInset;
                 tempPixleInset.height = height;
+                tempPixleInset.x = startSize.x;
+                tempPixleInset.y = startSize.y;
                 guiTexture.pixelInset = tempPixleInset;
             }
         }

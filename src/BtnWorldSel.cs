@@ -67,8 +67,7 @@ public class BtnWorldSel : MonoBehaviour
 	{
 		yield return new WaitForSeconds(0.2f);
 		SaveLoadScr.GlobalVolume = AudioListener.volume;
-		// Volume is cast to int before saving, so any value between 0 and 1 is stored as 0.
-		PlayerPrefs.SetInt("GlobalVolume", (int)SaveLoadScr.GlobalVolume);
+		PlayerPrefs.SetFloat("GlobalVolume", SaveLoadScr.GlobalVolume);
 		int currentValue = SwipeControl.currentValue;
 		// The swipe page index picks the level menu: 0 opens MenuLevels1 and 1 to 3 open
 		// MenuLevels2 to 4; any other value loads nothing.

@@ -23,7 +23,8 @@ public class CloudCoinsScr : MonoBehaviour {
 
 		transform.localScale= new Vector3 (1+Mathf.PingPong (Time.time /6, 0.1f), 1.5f+Mathf.PingPong (Time.time / 6, 0.1f), 1+Mathf.PingPong (Time.time / 6, 0.1f)); 
 		
-		if (hittime <1) {
+		// Waiting out the hit delay lets the last hit's coins drop first.
+		if (hittime <1 && hitdelay < 1) {
 			// This removes only this script, so after five hits the cloud stays but no longer
 			// drops coins.
 			Destroy(this);

@@ -36,8 +36,9 @@ public class KnightTrapScr : MonoBehaviour
     {
         if (this.doaction == 2) {
             // Lowers x by 200 degrees per second, so the 88 degrees from 358 to 270 take about
-            // 0.44 seconds, then snaps to exactly 270.
-            if (!(this.transform.localRotation.eulerAngles.x <= 270)) {
+            // 0.44 seconds, then snaps to exactly 270 within one step of it, before x passes 270
+            // and reads back above it.
+            if (!(this.transform.localRotation.eulerAngles.x <= 270 + (200 * UnityEngine.Time.deltaTime))) {
                 float ryzo = this.transform.localRotation.eulerAngles.x - (200 * UnityEngine.Time.deltaTime);
                 UnityEngine.Quaternion localRotation2 = this.transform.localRotation;
                 UnityEngine.Vector3 localEulerAngles2 = localRotation2.eulerAngles;

@@ -138,7 +138,7 @@ public class SaveLoadScr : MonoBehaviour
         SaveLoadScr.TrfH = PlayerPrefs.GetInt("TrfH", 0);
         SaveLoadScr.TrfI = PlayerPrefs.GetInt("TrfI", 0);
         SaveLoadScr.TrfJ = PlayerPrefs.GetInt("TrfJ", 0);
-        SaveLoadScr.GlobalVolume = PlayerPrefs.GetInt("GlobalVolume", 1);
+        SaveLoadScr.GlobalVolume = PlayerPrefs.GetFloat("GlobalVolume", 1);
         AudioListener.volume = SaveLoadScr.GlobalVolume;
     }
     public virtual void Main()

@@ -282,9 +282,9 @@ public class SwipeControl : MonoBehaviour
                                 }
                             this.mouseStartArea = 0;
                         }
-                        // Loop runs upward, so every slot ends up holding prevSmoothValue[0]
-                        // rather than shifting history.
-                        for (i = 1; i < prevSmoothValue.Length; i++)
+                        // Loop runs downward, so the values move one slot along and the history
+                        // is kept.
+                        for (i = prevSmoothValue.Length - 1; i > 0; i--)
                         {
                             prevSmoothValue[i] = prevSmoothValue[i - 1];
                         }

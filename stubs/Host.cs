@@ -23,6 +23,7 @@ namespace UnityEngine
         {
             public MonoBehaviour owner;
             public IEnumerator body;
+            public string name;
             public int wakeFrame;
             public float wakeTime;
         }
@@ -135,17 +136,23 @@ namespace UnityEngine
                 throw;
             }
             if (result is IEnumerator routine)
-                behaviour.StartCoroutine(routine);
+                StartRoutine(behaviour, routine, name);
             return result;
         }
 
-        internal static Coroutine StartRoutine(MonoBehaviour owner, IEnumerator body)
+        /// <summary>
+        /// Starts the coroutine; one that the named method returned keeps the name, for
+        /// StopCoroutine.
+        /// </summary>
+        internal static Coroutine StartRoutine(MonoBehaviour owner, IEnumerator body, string name = null)
         {
-            var routine = new Routine { owner = owner, body = body };
+            var routine = new Routine { owner = owner, body = body, name = name };
             if (Resume(routine))
                 routines.Add(routine);
             return new Coroutine();
         }
+
+        internal static void StopRoutines(MonoBehaviour owner, string name) => routines.RemoveAll(routine => routine.owner == owner && routine.name == name);
 
         /// <summary>
         /// Runs the coroutine to its next yield; WaitForSeconds waits in game time, anything else

@@ -236,6 +236,8 @@ namespace UnityEngine
             return new Coroutine();
         }
 
+        public void StopCoroutine(string methodName) => Host.StopRoutines(this, methodName);
+
         public Coroutine StartCoroutine_Auto(IEnumerator routine) => StartCoroutine(routine);
 
         internal override Component Copy()

@@ -3,6 +3,7 @@
 // scenes are not loaded, only recorded; the GUI draws nothing.
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.IO;
 using System.Linq;
 
@@ -185,33 +186,39 @@ namespace UnityEngine
         static string FilePath => Environment.GetEnvironmentVariable("PLAYERPREFS_FILE") ?? "PlayerPrefs.txt";
 
         static string readPath;
-        static Dictionary<string, int> values;
+        static Dictionary<string, double> values;
 
         /// <summary>
-        /// The file's values, read once for each file and kept in step with it by SetInt.
+        /// The file's values, read once for each file and kept in step with it by Set.
         /// </summary>
-        static Dictionary<string, int> Read()
+        static Dictionary<string, double> Read()
         {
             if (readPath == FilePath)
                 return values;
             readPath = FilePath;
-            values = new Dictionary<string, int>();
+            values = new Dictionary<string, double>();
             if (File.Exists(readPath))
                 foreach (string line in File.ReadAllLines(readPath))
                 {
                     int split = line.LastIndexOf('=');
                     if (split > 0)
-                        values[line.Substring(0, split)] = int.Parse(line.Substring(split + 1));
+                        values[line.Substring(0, split)] = double.Parse(line.Substring(split + 1), CultureInfo.InvariantCulture);
                 }
             return values;
         }
 
-        public static int GetInt(string key, int defaultValue = 0) => Read().TryGetValue(key, out int value) ? value : defaultValue;
+        public static int GetInt(string key, int defaultValue = 0) => Read().TryGetValue(key, out double value) ? (int)value : defaultValue;
 
-        public static void SetInt(string key, int value)
+        public static float GetFloat(string key, float defaultValue = 0) => Read().TryGetValue(key, out double value) ? (float)value : defaultValue;
+
+        public static void SetInt(string key, int value) => Set(key, value);
+
+        public static void SetFloat(string key, float value) => Set(key, value);
+
+        static void Set(string key, double value)
         {
             Read()[key] = value;
-            File.WriteAllLines(readPath, values.Select(pair => pair.Key + "=" + pair.Value));
+            File.WriteAllLines(readPath, values.Select(pair => pair.Key + "=" + pair.Value.ToString(CultureInfo.InvariantCulture)));
         }
     }
 

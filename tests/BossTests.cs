@@ -102,6 +102,10 @@ public class BossTests : SceneTest
         Assert.True(attack.transform.position.y > 10);
         Host.Run(0.5f);
         Assert.Equal(6, Count("Attack"));
+
+        Touch(boss, player);
+        Host.Run(3.6f);
+        Assert.Equal(12, Count("Attack"));
     }
 
     [Fact]

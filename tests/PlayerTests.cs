@@ -163,6 +163,12 @@ public class PlayerTests : SceneTest
         Assert.Equal(0, Count("Arrow"));
         Press(KeyCode.LeftShift);
         Assert.Equal(0, Count("Arrow"));
+
+        GameInit.CharPower = 2;
+        Input.SetTouches(new Touch { fingerId = 1, position = new Vector2(850, 50), phase = TouchPhase.Began },
+            new Touch { fingerId = 2, position = new Vector2(300, 50), phase = TouchPhase.Moved });
+        Host.Frame();
+        Assert.Equal(1, Count("Arrow"));
     }
 
     [Fact]
@@ -178,6 +184,12 @@ public class PlayerTests : SceneTest
         GameObject arrow = GameObject.FindGameObjectWithTag("Arrow");
         Vector3 flight = arrow.rigidbody.velocity;
         Assert.Equal(3 / 4f, flight.x / flight.z, 2);
+
+        enemy.transform.position = new Vector3(30, 0.5f, 40);
+        Host.Run(2);
+        Press(KeyCode.LeftShift);
+        GameObject[] arrows = GameObject.FindGameObjectsWithTag("Arrow");
+        Assert.Equal(0, arrows[arrows.Length - 1].rigidbody.velocity.x, 2);
     }
 
     [Fact]

@@ -24,8 +24,8 @@ public class SelectTests : SceneTest
         Assert.Equal(" ", soon.guiText.text);
 
         Mouse(700, true);
-        Mouse(444, true);
-        Mouse(444, true);
+        for (int i = 0; i < 5; i++)
+            Mouse(444, true);
         Mouse(444, false);
         Assert.Equal(1, SwipeControl.currentValue);
         Host.Run(2);
@@ -39,9 +39,14 @@ public class SelectTests : SceneTest
         Assert.Equal(0, worlds[2].position.y, 1);
         Assert.Equal(60, worlds[1].eulerAngles.y, 0);
 
+        AudioListener.volume = 0.5f;
         Click(enter);
         Host.Run(0.3f);
         Assert.Equal("MenuLevels2", Application.loadedLevelName);
+        AudioListener.volume = 1;
+        Make("Save", typeof(SaveLoadScr));
+        Host.Frame();
+        Assert.Equal(0.5f, AudioListener.volume);
     }
 
     [Fact]

@@ -64,7 +64,7 @@ public class TrapTests : SceneTest
         Host.Run(0.5f);
         Assert.InRange(spike.transform.position.y, 7.7f, 8.3f);
         Assert.True(axe.collider.enabled);
-        Host.Run(0.2f);
+        Host.Run(0.2f, 1 / 60f);
         Assert.Equal(270, knight.transform.localEulerAngles.x, 1);
         Assert.True(knight.audio.isPlaying);
         Assert.False(axe.collider.enabled);
