@@ -1,5 +1,4 @@
 using System;
-using Boo.Lang.Runtime;
 using UnityEngine;
 
 [Serializable]
@@ -70,9 +69,8 @@ public class CharacterSel : MonoBehaviour
 				// never selected.
 				if (tmpTotalStars < 72)
 				{
-					// Boo runtime helper joins the number and text into one string.
-					transform.Find("CharCost").guiText.text = RuntimeServices.op_Addition(tmpstars, " to UnlocK");
-					transform.Find("CharCostShad").guiText.text = RuntimeServices.op_Addition(tmpstars, " to UnlocK");
+					transform.Find("CharCost").guiText.text = tmpstars + " to UnlocK";
+					transform.Find("CharCostShad").guiText.text = tmpstars + " to UnlocK";
 					transform.Find("guistar").guiTexture.enabled = true;
 				}
 				else
@@ -92,8 +90,8 @@ public class CharacterSel : MonoBehaviour
 				tmpstars = 40 - tmpTotalStars;
 				if (tmpTotalStars < 40)
 				{
-					transform.Find("CharCost").guiText.text = RuntimeServices.op_Addition(tmpstars, " to UnlocK");
-					transform.Find("CharCostShad").guiText.text = RuntimeServices.op_Addition(tmpstars, " to UnlocK");
+					transform.Find("CharCost").guiText.text = tmpstars + " to UnlocK";
+					transform.Find("CharCostShad").guiText.text = tmpstars + " to UnlocK";
 					transform.Find("guistar").guiTexture.enabled = true;
 				}
 				else
@@ -113,8 +111,8 @@ public class CharacterSel : MonoBehaviour
 				tmpstars = 50 - tmpTotalStars;
 				if (tmpTotalStars < 50)
 				{
-					transform.Find("CharCost").guiText.text = RuntimeServices.op_Addition(tmpstars, " to UnlocK");
-					transform.Find("CharCostShad").guiText.text = RuntimeServices.op_Addition(tmpstars, " to UnlocK");
+					transform.Find("CharCost").guiText.text = tmpstars + " to UnlocK";
+					transform.Find("CharCostShad").guiText.text = tmpstars + " to UnlocK";
 					transform.Find("guistar").guiTexture.enabled = true;
 				}
 				else
@@ -134,8 +132,8 @@ public class CharacterSel : MonoBehaviour
 				tmpstars = 60 - tmpTotalStars;
 				if (tmpTotalStars < 60)
 				{
-					transform.Find("CharCost").guiText.text = RuntimeServices.op_Addition(tmpstars, " to UnlocK");
-					transform.Find("CharCostShad").guiText.text = RuntimeServices.op_Addition(tmpstars, " to UnlocK");
+					transform.Find("CharCost").guiText.text = tmpstars + " to UnlocK";
+					transform.Find("CharCostShad").guiText.text = tmpstars + " to UnlocK";
 					transform.Find("guistar").guiTexture.enabled = true;
 				}
 				else
@@ -155,8 +153,8 @@ public class CharacterSel : MonoBehaviour
 				tmpstars = 66 - tmpTotalStars;
 				if (tmpTotalStars < 66)
 				{
-					transform.Find("CharCost").guiText.text = RuntimeServices.op_Addition(tmpstars, " to UnlocK");
-					transform.Find("CharCostShad").guiText.text = RuntimeServices.op_Addition(tmpstars, " to UnlocK");
+					transform.Find("CharCost").guiText.text = tmpstars + " to UnlocK";
+					transform.Find("CharCostShad").guiText.text = tmpstars + " to UnlocK";
 					transform.Find("guistar").guiTexture.enabled = true;
 				}
 				else

@@ -1,5 +1,4 @@
 using UnityEngine;
-using Boo.Lang.Runtime;
 
 /// <summary>
 /// World menu that totals the stars for one world and pulses and titles the level picked by

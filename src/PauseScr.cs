@@ -1,9 +1,5 @@
 using System;
 using UnityEngine;
-using UnityScript;
-using UnityScript.Lang;
-using Boo;
-using Boo.Lang;
 
 /// <summary>
 /// Toggles pause by mouse click on this object, Escape, or two gamepad buttons; pausing sets

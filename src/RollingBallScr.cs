@@ -1,9 +1,5 @@
 using System;
 using UnityEngine;
-using UnityScript;
-using UnityScript.Lang;
-using Boo;
-using Boo.Lang;
 
 /// <summary>
 /// Slides along x from minimum to maximum over duration seconds, easing at both ends.

@@ -1,9 +1,5 @@
 using System;
 using UnityEngine;
-using UnityScript;
-using UnityScript.Lang;
-using Boo;
-using Boo.Lang;
 
 /// <summary>
 /// Moves a rock forward while spinning it, keeps its shadow on the ground, and removes it after it

@@ -1,9 +1,5 @@
 using System;
 using UnityEngine;
-using UnityScript;
-using UnityScript.Lang;
-using Boo;
-using Boo.Lang;
 
 /// <summary>
 /// Spins by RotSpeed degrees per second per axis.

@@ -1,9 +1,5 @@
 using System;
 using UnityEngine;
-using UnityScript;
-using UnityScript.Lang;
-using Boo;
-using Boo.Lang;
 
 /// <summary>
 /// Set LoadScene before entering the scene holding this; Start then loads that level index.

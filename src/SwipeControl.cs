@@ -2,11 +2,6 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using UnityEngine;
-using UnityScript;
-using UnityScript.Lang;
-using Boo;
-using Boo.Lang;
-using Boo.Lang.Runtime;
 
 /// <summary>
 /// Maps drags, edge clicks and stick input to an integer page currentValue in 0..maxValue, while
@@ -122,7 +117,7 @@ public class SwipeControl : MonoBehaviour
         this.partFactor = 1 / this.partWidth;
         // Reads currentValue before it is overwritten by startValue, so smoothValue starts at 0
         // (Start zeroed it) and animates toward startValue.
-        smoothValue = UnityBuiltins.parseFloat(SwipeControl.currentValue);
+        smoothValue = SwipeControl.currentValue;
         SwipeControl.currentValue = this.startValue;
         if (this.mouseRect != new Rect(0, 0, 0, 0))
         {
@@ -321,7 +316,7 @@ public class SwipeControl : MonoBehaviour
             {
                 // Uses real time so the animation runs while timeScale is 0; a dt of 0 at the
                 // first frame makes SmoothDamp return its input unchanged.
-                this.smoothValue = Mathf.SmoothDamp(this.smoothValue, UnityBuiltins.parseFloat(SwipeControl.currentValue), ref xVelocity, 0.3f, maxSpeed, UnityEngine.Time.realtimeSinceStartup - realtimeStamp);
+                this.smoothValue = Mathf.SmoothDamp(this.smoothValue, SwipeControl.currentValue, ref xVelocity, 0.3f, maxSpeed, UnityEngine.Time.realtimeSinceStartup - realtimeStamp);
             }
             realtimeStamp = UnityEngine.Time.realtimeSinceStartup;
         }
@@ -334,7 +329,7 @@ public class SwipeControl : MonoBehaviour
             if ((int)UnityEngine.Input.touchCount > 0)
             {
                 GUI.Label(new Rect(UnityEngine.Input.GetTouch(0).position.x + 15, Screen.height - UnityEngine.Input.GetTouch(0).position.y - 60, 200, 100), 
-                    RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition("pos : ", pos), "\ntPos: "), tPos));
+                    "pos : " + pos + "\ntPos: " + tPos);
             }
             GUI.matrix = this.matrix;
             GUI.Box(this.mouseRect, GUIContent.none);

@@ -1,10 +1,5 @@
 using System;
 using UnityEngine;
-using UnityScript;
-using UnityScript.Lang;
-using Boo;
-using Boo.Lang;
-using Boo.Lang.Runtime;
 
 /// <summary>
 /// Signpost: shows a marker while the player is inside and opens a message box on attack.
@@ -31,7 +26,7 @@ public class TabelaScr : MonoBehaviour
             // Clearing atck consumes the press, so one press opens only one box while the player
             // stays in the trigger.
             BtnAtk1.atck = 0;
-            MsgBoxScr.msgText = RuntimeServices.op_Addition(string.Empty, this.MsgTxt);
+            MsgBoxScr.msgText = string.Empty + this.MsgTxt;
             MsgBoxScr.msgPic = this.MsgIcon;
             // Position with x and y in 0..1, suited to screen-space GUI objects.
             UnityEngine.Object.Instantiate(this.MsgBox, new Vector3(0.5f, 0.5f, 250), Quaternion.identity);
