@@ -49,7 +49,7 @@ public class BossScr : MonoBehaviour
 	}
 
 	public virtual void Update (){
-	if((bool) player){
+	if(player){
 	// Mirrors the static damage counter into GameInit so the gate can read it.
 	GameInit.bosslife=enemyDamage;
 	if(enemyDamage<1){

@@ -91,7 +91,7 @@ public class CameraRelativeControl : MonoBehaviour
 				movement.Normalize();
 				// This tests last step's absJoyPos, so the 1.3 diagonal boost applies one step
 				// after both axes exceed 0.5.
-				if (!((double)Mathf.Abs(absJoyPos.x) <= 0.5) && !((double)Mathf.Abs(absJoyPos.y) <= 0.5))
+				if (!(Mathf.Abs(absJoyPos.x) <= 0.5) && !(Mathf.Abs(absJoyPos.y) <= 0.5))
 				{
 					absJoyPos = new Vector2(Mathf.Abs(moveJoystick.position.x * 1.3f), Mathf.Abs(moveJoystick.position.y * 1.3f));
 				}

@@ -7,7 +7,7 @@ public class GUITextFix : MonoBehaviour
     private float screenWidth;
     public virtual void Start()
     {
-        this.screenWidth = ((float)UnityEngine.Screen.width);
+        this.screenWidth = UnityEngine.Screen.width;
         // Ratio is screen width over a 1024 reference width; a 2048-wide screen gives 2, doubling
         // offset and font size.
         this.ratio = this.screenWidth / 1024;
@@ -17,7 +17,7 @@ public class GUITextFix : MonoBehaviour
         UnityEngine.Vector2 vector = this.guiText.pixelOffset;
         (vector).y = this.guiText.pixelOffset.y * this.ratio;
         this.guiText.pixelOffset = vector;
-        this.guiText.fontSize = ((int)(((float)this.guiText.fontSize) * this.ratio));
+        this.guiText.fontSize = ((int)(this.guiText.fontSize * this.ratio));
         // Removes only this component, so the scaling runs once and never compounds.
         UnityEngine.Object.Destroy(this);
     }

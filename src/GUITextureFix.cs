@@ -7,7 +7,7 @@ public class GUITextureFix : MonoBehaviour
     private float screenWidth;
     public virtual void Start()
     {
-        this.screenWidth = ((float)UnityEngine.Screen.width);
+        this.screenWidth = UnityEngine.Screen.width;
         // Ratio is screen width over a 1024 reference; a 512-wide screen halves every inset field.
         this.ratio = this.screenWidth / 1024;
         // pixelInset returns a Rect copy, so each field is copied, scaled and assigned back.

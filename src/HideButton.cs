@@ -10,7 +10,7 @@ public class HideButton : MonoBehaviour
     public bool hideit;
     public virtual void Start()
     {
-        this.screenWidth = ((float)UnityEngine.Screen.width);
+        this.screenWidth = UnityEngine.Screen.width;
         this.ratio = this.screenWidth / 1024;
         // Inset is scaled to a 1024-wide reference, the same way GUITextureFix does it.
         UnityEngine.Rect pixelInset = this.guiTexture.pixelInset;

@@ -30,8 +30,8 @@ public class LevelSelect : MonoBehaviour
     public virtual void Start()
     {
         startTime = Time.time;
-        starsTxt = ((GameObject)transform.Find("StarsTxt").gameObject);
-        starsTxtShad = ((GameObject)transform.Find("StarsTxtShad").gameObject);
+        starsTxt = transform.Find("StarsTxt").gameObject;
+        starsTxtShad = transform.Find("StarsTxtShad").gameObject;
         int world = curWorld;
         if (world == 1)
         {
@@ -82,9 +82,9 @@ public class LevelSelect : MonoBehaviour
             // s and 12.6 at 1.4 s.
             if (selected == 0)
             {
-                ((GameObject)transform.Find("ObjLevel1").gameObject).transform.localScale = new Vector3(12 + Mathf.PingPong(Time.time - startTime, 1), 12 + Mathf.PingPong(Time.time - startTime, 1), 1);
-                ((GameObject)transform.Find("LevelTitle").gameObject).guiText.text = ("Level " + curWorld + "-1");
-                ((GameObject)transform.Find("LevelShadow").gameObject).guiText.text = ("Level " + curWorld + "-1");
+                transform.Find("ObjLevel1").gameObject.transform.localScale = new Vector3(12 + Mathf.PingPong(Time.time - startTime, 1), 12 + Mathf.PingPong(Time.time - startTime, 1), 1);
+                transform.Find("LevelTitle").gameObject.guiText.text = ("Level " + curWorld + "-1");
+                transform.Find("LevelShadow").gameObject.guiText.text = ("Level " + curWorld + "-1");
                 // Level numbers run as 4 + 6 × (world − 1) + slot, so world 1 slot 0 is 4 and
                 // world 4 slot 5 is 27.
                 SaveLoadScr.CurrentLevel = 4;
@@ -95,45 +95,45 @@ public class LevelSelect : MonoBehaviour
                 // had when the swipe moved on.
                 if (selected == 1)
                 {
-                    ((GameObject)transform.Find("ObjLevel2").gameObject).transform.localScale = new Vector3(12 + Mathf.PingPong(Time.time - startTime, 1), 12 + Mathf.PingPong(Time.time - startTime, 1), 1);
-                    ((GameObject)transform.Find("LevelTitle").gameObject).guiText.text = ("Level " + curWorld + "-2");
-                    ((GameObject)transform.Find("LevelShadow").gameObject).guiText.text = ("Level " + curWorld + "-2");
+                    transform.Find("ObjLevel2").gameObject.transform.localScale = new Vector3(12 + Mathf.PingPong(Time.time - startTime, 1), 12 + Mathf.PingPong(Time.time - startTime, 1), 1);
+                    transform.Find("LevelTitle").gameObject.guiText.text = ("Level " + curWorld + "-2");
+                    transform.Find("LevelShadow").gameObject.guiText.text = ("Level " + curWorld + "-2");
                     SaveLoadScr.CurrentLevel = 5;
                 }
                 else
                 {
                     if (selected == 2)
                     {
-                        ((GameObject)transform.Find("ObjLevel3").gameObject).transform.localScale = new Vector3(12 + Mathf.PingPong(Time.time - startTime, 1), 12 + Mathf.PingPong(Time.time - startTime, 1), 1);
-                        ((GameObject)transform.Find("LevelTitle").gameObject).guiText.text = ("Level " + curWorld + "-3");
-                        ((GameObject)transform.Find("LevelShadow").gameObject).guiText.text = ("Level " + curWorld + "-3");
+                        transform.Find("ObjLevel3").gameObject.transform.localScale = new Vector3(12 + Mathf.PingPong(Time.time - startTime, 1), 12 + Mathf.PingPong(Time.time - startTime, 1), 1);
+                        transform.Find("LevelTitle").gameObject.guiText.text = ("Level " + curWorld + "-3");
+                        transform.Find("LevelShadow").gameObject.guiText.text = ("Level " + curWorld + "-3");
                         SaveLoadScr.CurrentLevel = 6;
                     }
                     else
                     {
                         if (selected == 3)
                         {
-                            ((GameObject)transform.Find("ObjLevel4").gameObject).transform.localScale = new Vector3(12 + Mathf.PingPong(Time.time - startTime, 1), 12 + Mathf.PingPong(Time.time - startTime, 1), 1);
-                            ((GameObject)transform.Find("LevelTitle").gameObject).guiText.text = ("Level " + curWorld + "-4");
-                            ((GameObject)transform.Find("LevelShadow").gameObject).guiText.text = ("Level " + curWorld + "-4");
+                            transform.Find("ObjLevel4").gameObject.transform.localScale = new Vector3(12 + Mathf.PingPong(Time.time - startTime, 1), 12 + Mathf.PingPong(Time.time - startTime, 1), 1);
+                            transform.Find("LevelTitle").gameObject.guiText.text = ("Level " + curWorld + "-4");
+                            transform.Find("LevelShadow").gameObject.guiText.text = ("Level " + curWorld + "-4");
                             SaveLoadScr.CurrentLevel = 7;
                         }
                         else
                         {
                             if (selected == 4)
                             {
-                                ((GameObject)transform.Find("ObjLevel5").gameObject).transform.localScale = new Vector3(12 + Mathf.PingPong(Time.time - startTime, 1), 12 + Mathf.PingPong(Time.time - startTime, 1), 1);
-                                ((GameObject)transform.Find("LevelTitle").gameObject).guiText.text = ("Level " + curWorld + "-5");
-                                ((GameObject)transform.Find("LevelShadow").gameObject).guiText.text = ("Level " + curWorld + "-5");
+                                transform.Find("ObjLevel5").gameObject.transform.localScale = new Vector3(12 + Mathf.PingPong(Time.time - startTime, 1), 12 + Mathf.PingPong(Time.time - startTime, 1), 1);
+                                transform.Find("LevelTitle").gameObject.guiText.text = ("Level " + curWorld + "-5");
+                                transform.Find("LevelShadow").gameObject.guiText.text = ("Level " + curWorld + "-5");
                                 SaveLoadScr.CurrentLevel = 8;
                             }
                             else
                             {
                                 if (selected == 5)
                                 {
-                                    ((GameObject)transform.Find("ObjLevel6").gameObject).transform.localScale = new Vector3(12 + Mathf.PingPong(Time.time - startTime, 1), 12 + Mathf.PingPong(Time.time - startTime, 1), 1);
-                                    ((GameObject)transform.Find("LevelTitle").gameObject).guiText.text = ("Level " + curWorld + "-Boss");
-                                    ((GameObject)transform.Find("LevelShadow").gameObject).guiText.text = ("Level " + curWorld + "-Boss");
+                                    transform.Find("ObjLevel6").gameObject.transform.localScale = new Vector3(12 + Mathf.PingPong(Time.time - startTime, 1), 12 + Mathf.PingPong(Time.time - startTime, 1), 1);
+                                    transform.Find("LevelTitle").gameObject.guiText.text = ("Level " + curWorld + "-Boss");
+                                    transform.Find("LevelShadow").gameObject.guiText.text = ("Level " + curWorld + "-Boss");
                                     // Last slot of world 1, giving 9 by the same formula.
                                     SaveLoadScr.CurrentLevel = 9;
                                 }
@@ -150,9 +150,9 @@ public class LevelSelect : MonoBehaviour
             int selected = SwipeControl.currentValue;
             if (selected == 0)
             {
-                ((GameObject)transform.Find("ObjLevel1").gameObject).transform.localScale = new Vector3(12 + Mathf.PingPong(Time.time - startTime, 1), 12 + Mathf.PingPong(Time.time - startTime, 1), 1);
-                ((GameObject)transform.Find("LevelTitle").gameObject).guiText.text = ("Level " + curWorld + "-1");
-                ((GameObject)transform.Find("LevelShadow").gameObject).guiText.text = ("Level " + curWorld + "-1");
+                transform.Find("ObjLevel1").gameObject.transform.localScale = new Vector3(12 + Mathf.PingPong(Time.time - startTime, 1), 12 + Mathf.PingPong(Time.time - startTime, 1), 1);
+                transform.Find("LevelTitle").gameObject.guiText.text = ("Level " + curWorld + "-1");
+                transform.Find("LevelShadow").gameObject.guiText.text = ("Level " + curWorld + "-1");
                 // 4 + 6 × 1 + 0 = 10.
                 SaveLoadScr.CurrentLevel = 10;
             }
@@ -160,45 +160,45 @@ public class LevelSelect : MonoBehaviour
             {
                 if (selected == 1)
                 {
-                    ((GameObject)transform.Find("ObjLevel2").gameObject).transform.localScale = new Vector3(12 + Mathf.PingPong(Time.time - startTime, 1), 12 + Mathf.PingPong(Time.time - startTime, 1), 1);
-                    ((GameObject)transform.Find("LevelTitle").gameObject).guiText.text = ("Level " + curWorld + "-2");
-                    ((GameObject)transform.Find("LevelShadow").gameObject).guiText.text = ("Level " + curWorld + "-2");
+                    transform.Find("ObjLevel2").gameObject.transform.localScale = new Vector3(12 + Mathf.PingPong(Time.time - startTime, 1), 12 + Mathf.PingPong(Time.time - startTime, 1), 1);
+                    transform.Find("LevelTitle").gameObject.guiText.text = ("Level " + curWorld + "-2");
+                    transform.Find("LevelShadow").gameObject.guiText.text = ("Level " + curWorld + "-2");
                     SaveLoadScr.CurrentLevel = 11;
                 }
                 else
                 {
                     if (selected == 2)
                     {
-                        ((GameObject)transform.Find("ObjLevel3").gameObject).transform.localScale = new Vector3(12 + Mathf.PingPong(Time.time - startTime, 1), 12 + Mathf.PingPong(Time.time - startTime, 1), 1);
-                        ((GameObject)transform.Find("LevelTitle").gameObject).guiText.text = ("Level " + curWorld + "-3");
-                        ((GameObject)transform.Find("LevelShadow").gameObject).guiText.text = ("Level " + curWorld + "-3");
+                        transform.Find("ObjLevel3").gameObject.transform.localScale = new Vector3(12 + Mathf.PingPong(Time.time - startTime, 1), 12 + Mathf.PingPong(Time.time - startTime, 1), 1);
+                        transform.Find("LevelTitle").gameObject.guiText.text = ("Level " + curWorld + "-3");
+                        transform.Find("LevelShadow").gameObject.guiText.text = ("Level " + curWorld + "-3");
                         SaveLoadScr.CurrentLevel = 12;
                     }
                     else
                     {
                         if (selected == 3)
                         {
-                            ((GameObject)transform.Find("ObjLevel4").gameObject).transform.localScale = new Vector3(12 + Mathf.PingPong(Time.time - startTime, 1), 12 + Mathf.PingPong(Time.time - startTime, 1), 1);
-                            ((GameObject)transform.Find("LevelTitle").gameObject).guiText.text = ("Level " + curWorld + "-4");
-                            ((GameObject)transform.Find("LevelShadow").gameObject).guiText.text = ("Level " + curWorld + "-4");
+                            transform.Find("ObjLevel4").gameObject.transform.localScale = new Vector3(12 + Mathf.PingPong(Time.time - startTime, 1), 12 + Mathf.PingPong(Time.time - startTime, 1), 1);
+                            transform.Find("LevelTitle").gameObject.guiText.text = ("Level " + curWorld + "-4");
+                            transform.Find("LevelShadow").gameObject.guiText.text = ("Level " + curWorld + "-4");
                             SaveLoadScr.CurrentLevel = 13;
                         }
                         else
                         {
                             if (selected == 4)
                             {
-                                ((GameObject)transform.Find("ObjLevel5").gameObject).transform.localScale = new Vector3(12 + Mathf.PingPong(Time.time - startTime, 1), 12 + Mathf.PingPong(Time.time - startTime, 1), 1);
-                                ((GameObject)transform.Find("LevelTitle").gameObject).guiText.text = ("Level " + curWorld + "-5");
-                                ((GameObject)transform.Find("LevelShadow").gameObject).guiText.text = ("Level " + curWorld + "-5");
+                                transform.Find("ObjLevel5").gameObject.transform.localScale = new Vector3(12 + Mathf.PingPong(Time.time - startTime, 1), 12 + Mathf.PingPong(Time.time - startTime, 1), 1);
+                                transform.Find("LevelTitle").gameObject.guiText.text = ("Level " + curWorld + "-5");
+                                transform.Find("LevelShadow").gameObject.guiText.text = ("Level " + curWorld + "-5");
                                 SaveLoadScr.CurrentLevel = 14;
                             }
                             else
                             {
                                 if (selected == 5)
                                 {
-                                    ((GameObject)transform.Find("ObjLevel6").gameObject).transform.localScale = new Vector3(12 + Mathf.PingPong(Time.time - startTime, 1), 12 + Mathf.PingPong(Time.time - startTime, 1), 1);
-                                    ((GameObject)transform.Find("LevelTitle").gameObject).guiText.text = ("Level " + curWorld + "-Boss");
-                                    ((GameObject)transform.Find("LevelShadow").gameObject).guiText.text = ("Level " + curWorld + "-Boss");
+                                    transform.Find("ObjLevel6").gameObject.transform.localScale = new Vector3(12 + Mathf.PingPong(Time.time - startTime, 1), 12 + Mathf.PingPong(Time.time - startTime, 1), 1);
+                                    transform.Find("LevelTitle").gameObject.guiText.text = ("Level " + curWorld + "-Boss");
+                                    transform.Find("LevelShadow").gameObject.guiText.text = ("Level " + curWorld + "-Boss");
                                     SaveLoadScr.CurrentLevel = 15;
                                 }
                             }
@@ -214,9 +214,9 @@ public class LevelSelect : MonoBehaviour
             int selected = SwipeControl.currentValue;
             if (selected == 0)
             {
-                ((GameObject)transform.Find("ObjLevel1").gameObject).transform.localScale = new Vector3(12 + Mathf.PingPong(Time.time - startTime, 1), 12 + Mathf.PingPong(Time.time - startTime, 1), 1);
-                ((GameObject)transform.Find("LevelTitle").gameObject).guiText.text = ("Level " + curWorld + "-1");
-                ((GameObject)transform.Find("LevelShadow").gameObject).guiText.text = ("Level " + curWorld + "-1");
+                transform.Find("ObjLevel1").gameObject.transform.localScale = new Vector3(12 + Mathf.PingPong(Time.time - startTime, 1), 12 + Mathf.PingPong(Time.time - startTime, 1), 1);
+                transform.Find("LevelTitle").gameObject.guiText.text = ("Level " + curWorld + "-1");
+                transform.Find("LevelShadow").gameObject.guiText.text = ("Level " + curWorld + "-1");
                 // 4 + 6 × 2 + 0 = 16.
                 SaveLoadScr.CurrentLevel = 16;
             }
@@ -224,45 +224,45 @@ public class LevelSelect : MonoBehaviour
             {
                 if (selected == 1)
                 {
-                    ((GameObject)transform.Find("ObjLevel2").gameObject).transform.localScale = new Vector3(12 + Mathf.PingPong(Time.time - startTime, 1), 12 + Mathf.PingPong(Time.time - startTime, 1), 1);
-                    ((GameObject)transform.Find("LevelTitle").gameObject).guiText.text = ("Level " + curWorld + "-2");
-                    ((GameObject)transform.Find("LevelShadow").gameObject).guiText.text = ("Level " + curWorld + "-2");
+                    transform.Find("ObjLevel2").gameObject.transform.localScale = new Vector3(12 + Mathf.PingPong(Time.time - startTime, 1), 12 + Mathf.PingPong(Time.time - startTime, 1), 1);
+                    transform.Find("LevelTitle").gameObject.guiText.text = ("Level " + curWorld + "-2");
+                    transform.Find("LevelShadow").gameObject.guiText.text = ("Level " + curWorld + "-2");
                     SaveLoadScr.CurrentLevel = 17;
                 }
                 else
                 {
                     if (selected == 2)
                     {
-                        ((GameObject)transform.Find("ObjLevel3").gameObject).transform.localScale = new Vector3(12 + Mathf.PingPong(Time.time - startTime, 1), 12 + Mathf.PingPong(Time.time - startTime, 1), 1);
-                        ((GameObject)transform.Find("LevelTitle").gameObject).guiText.text = ("Level " + curWorld + "-3");
-                        ((GameObject)transform.Find("LevelShadow").gameObject).guiText.text = ("Level " + curWorld + "-3");
+                        transform.Find("ObjLevel3").gameObject.transform.localScale = new Vector3(12 + Mathf.PingPong(Time.time - startTime, 1), 12 + Mathf.PingPong(Time.time - startTime, 1), 1);
+                        transform.Find("LevelTitle").gameObject.guiText.text = ("Level " + curWorld + "-3");
+                        transform.Find("LevelShadow").gameObject.guiText.text = ("Level " + curWorld + "-3");
                         SaveLoadScr.CurrentLevel = 18;
                     }
                     else
                     {
                         if (selected == 3)
                         {
-                            ((GameObject)transform.Find("ObjLevel4").gameObject).transform.localScale = new Vector3(12 + Mathf.PingPong(Time.time - startTime, 1), 12 + Mathf.PingPong(Time.time - startTime, 1), 1);
-                            ((GameObject)transform.Find("LevelTitle").gameObject).guiText.text = ("Level " + curWorld + "-4");
-                            ((GameObject)transform.Find("LevelShadow").gameObject).guiText.text = ("Level " + curWorld + "-4");
+                            transform.Find("ObjLevel4").gameObject.transform.localScale = new Vector3(12 + Mathf.PingPong(Time.time - startTime, 1), 12 + Mathf.PingPong(Time.time - startTime, 1), 1);
+                            transform.Find("LevelTitle").gameObject.guiText.text = ("Level " + curWorld + "-4");
+                            transform.Find("LevelShadow").gameObject.guiText.text = ("Level " + curWorld + "-4");
                             SaveLoadScr.CurrentLevel = 19;
                         }
                         else
                         {
                             if (selected == 4)
                             {
-                                ((GameObject)transform.Find("ObjLevel5").gameObject).transform.localScale = new Vector3(12 + Mathf.PingPong(Time.time - startTime, 1), 12 + Mathf.PingPong(Time.time - startTime, 1), 1);
-                                ((GameObject)transform.Find("LevelTitle").gameObject).guiText.text = ("Level " + curWorld + "-5");
-                                ((GameObject)transform.Find("LevelShadow").gameObject).guiText.text = ("Level " + curWorld + "-5");
+                                transform.Find("ObjLevel5").gameObject.transform.localScale = new Vector3(12 + Mathf.PingPong(Time.time - startTime, 1), 12 + Mathf.PingPong(Time.time - startTime, 1), 1);
+                                transform.Find("LevelTitle").gameObject.guiText.text = ("Level " + curWorld + "-5");
+                                transform.Find("LevelShadow").gameObject.guiText.text = ("Level " + curWorld + "-5");
                                 SaveLoadScr.CurrentLevel = 20;
                             }
                             else
                             {
                                 if (selected == 5)
                                 {
-                                    ((GameObject)transform.Find("ObjLevel6").gameObject).transform.localScale = new Vector3(12 + Mathf.PingPong(Time.time - startTime, 1), 12 + Mathf.PingPong(Time.time - startTime, 1), 1);
-                                    ((GameObject)transform.Find("LevelTitle").gameObject).guiText.text = ("Level " + curWorld + "-Boss");
-                                    ((GameObject)transform.Find("LevelShadow").gameObject).guiText.text = ("Level " + curWorld + "-Boss");
+                                    transform.Find("ObjLevel6").gameObject.transform.localScale = new Vector3(12 + Mathf.PingPong(Time.time - startTime, 1), 12 + Mathf.PingPong(Time.time - startTime, 1), 1);
+                                    transform.Find("LevelTitle").gameObject.guiText.text = ("Level " + curWorld + "-Boss");
+                                    transform.Find("LevelShadow").gameObject.guiText.text = ("Level " + curWorld + "-Boss");
                                     SaveLoadScr.CurrentLevel = 21;
                                 }
                             }
@@ -278,9 +278,9 @@ public class LevelSelect : MonoBehaviour
             int selected = SwipeControl.currentValue;
             if (selected == 0)
             {
-                ((GameObject)transform.Find("ObjLevel1").gameObject).transform.localScale = new Vector3(12 + Mathf.PingPong(Time.time - startTime, 1), 12 + Mathf.PingPong(Time.time - startTime, 1), 1);
-                ((GameObject)transform.Find("LevelTitle").gameObject).guiText.text = ("Level " + curWorld + "-1");
-                ((GameObject)transform.Find("LevelShadow").gameObject).guiText.text = ("Level " + curWorld + "-1");
+                transform.Find("ObjLevel1").gameObject.transform.localScale = new Vector3(12 + Mathf.PingPong(Time.time - startTime, 1), 12 + Mathf.PingPong(Time.time - startTime, 1), 1);
+                transform.Find("LevelTitle").gameObject.guiText.text = ("Level " + curWorld + "-1");
+                transform.Find("LevelShadow").gameObject.guiText.text = ("Level " + curWorld + "-1");
                 // 4 + 6 × 3 + 0 = 22.
                 SaveLoadScr.CurrentLevel = 22;
             }
@@ -288,45 +288,45 @@ public class LevelSelect : MonoBehaviour
             {
                 if (selected == 1)
                 {
-                    ((GameObject)transform.Find("ObjLevel2").gameObject).transform.localScale = new Vector3(12 + Mathf.PingPong(Time.time - startTime, 1), 12 + Mathf.PingPong(Time.time - startTime, 1), 1);
-                    ((GameObject)transform.Find("LevelTitle").gameObject).guiText.text = ("Level " + curWorld + "-2");
-                    ((GameObject)transform.Find("LevelShadow").gameObject).guiText.text = ("Level " + curWorld + "-2");
+                    transform.Find("ObjLevel2").gameObject.transform.localScale = new Vector3(12 + Mathf.PingPong(Time.time - startTime, 1), 12 + Mathf.PingPong(Time.time - startTime, 1), 1);
+                    transform.Find("LevelTitle").gameObject.guiText.text = ("Level " + curWorld + "-2");
+                    transform.Find("LevelShadow").gameObject.guiText.text = ("Level " + curWorld + "-2");
                     SaveLoadScr.CurrentLevel = 23;
                 }
                 else
                 {
                     if (selected == 2)
                     {
-                        ((GameObject)transform.Find("ObjLevel3").gameObject).transform.localScale = new Vector3(12 + Mathf.PingPong(Time.time - startTime, 1), 12 + Mathf.PingPong(Time.time - startTime, 1), 1);
-                        ((GameObject)transform.Find("LevelTitle").gameObject).guiText.text = ("Level " + curWorld + "-3");
-                        ((GameObject)transform.Find("LevelShadow").gameObject).guiText.text = ("Level " + curWorld + "-3");
+                        transform.Find("ObjLevel3").gameObject.transform.localScale = new Vector3(12 + Mathf.PingPong(Time.time - startTime, 1), 12 + Mathf.PingPong(Time.time - startTime, 1), 1);
+                        transform.Find("LevelTitle").gameObject.guiText.text = ("Level " + curWorld + "-3");
+                        transform.Find("LevelShadow").gameObject.guiText.text = ("Level " + curWorld + "-3");
                         SaveLoadScr.CurrentLevel = 24;
                     }
                     else
                     {
                         if (selected == 3)
                         {
-                            ((GameObject)transform.Find("ObjLevel4").gameObject).transform.localScale = new Vector3(12 + Mathf.PingPong(Time.time - startTime, 1), 12 + Mathf.PingPong(Time.time - startTime, 1), 1);
-                            ((GameObject)transform.Find("LevelTitle").gameObject).guiText.text = ("Level " + curWorld + "-4");
-                            ((GameObject)transform.Find("LevelShadow").gameObject).guiText.text = ("Level " + curWorld + "-4");
+                            transform.Find("ObjLevel4").gameObject.transform.localScale = new Vector3(12 + Mathf.PingPong(Time.time - startTime, 1), 12 + Mathf.PingPong(Time.time - startTime, 1), 1);
+                            transform.Find("LevelTitle").gameObject.guiText.text = ("Level " + curWorld + "-4");
+                            transform.Find("LevelShadow").gameObject.guiText.text = ("Level " + curWorld + "-4");
                             SaveLoadScr.CurrentLevel = 25;
                         }
                         else
                         {
                             if (selected == 4)
                             {
-                                ((GameObject)transform.Find("ObjLevel5").gameObject).transform.localScale = new Vector3(12 + Mathf.PingPong(Time.time - startTime, 1), 12 + Mathf.PingPong(Time.time - startTime, 1), 1);
-                                ((GameObject)transform.Find("LevelTitle").gameObject).guiText.text = ("Level " + curWorld + "-5");
-                                ((GameObject)transform.Find("LevelShadow").gameObject).guiText.text = ("Level " + curWorld + "-5");
+                                transform.Find("ObjLevel5").gameObject.transform.localScale = new Vector3(12 + Mathf.PingPong(Time.time - startTime, 1), 12 + Mathf.PingPong(Time.time - startTime, 1), 1);
+                                transform.Find("LevelTitle").gameObject.guiText.text = ("Level " + curWorld + "-5");
+                                transform.Find("LevelShadow").gameObject.guiText.text = ("Level " + curWorld + "-5");
                                 SaveLoadScr.CurrentLevel = 26;
                             }
                             else
                             {
                                 if (selected == 5)
                                 {
-                                    ((GameObject)transform.Find("ObjLevel6").gameObject).transform.localScale = new Vector3(12 + Mathf.PingPong(Time.time - startTime, 1), 12 + Mathf.PingPong(Time.time - startTime, 1), 1);
-                                    ((GameObject)transform.Find("LevelTitle").gameObject).guiText.text = ("Level " + curWorld + "-Boss");
-                                    ((GameObject)transform.Find("LevelShadow").gameObject).guiText.text = ("Level " + curWorld + "-Boss");
+                                    transform.Find("ObjLevel6").gameObject.transform.localScale = new Vector3(12 + Mathf.PingPong(Time.time - startTime, 1), 12 + Mathf.PingPong(Time.time - startTime, 1), 1);
+                                    transform.Find("LevelTitle").gameObject.guiText.text = ("Level " + curWorld + "-Boss");
+                                    transform.Find("LevelShadow").gameObject.guiText.text = ("Level " + curWorld + "-Boss");
                                     SaveLoadScr.CurrentLevel = 27;
                                 }
                             }

@@ -22,7 +22,7 @@ public class MsgBoxScr : MonoBehaviour
 
     public virtual void Start()
     {
-        txtshadow = ((GameObject)transform.Find("TextShadow").gameObject);
+        txtshadow = transform.Find("TextShadow").gameObject;
         guiText.text = (string.Empty + msgText);
         txtshadow.guiText.text = (string.Empty + msgText);
         // A null msgPic leaves the picture object with no texture.

@@ -18,18 +18,18 @@ public class RotatePingPong : MonoBehaviour
         // Inverted only flips the target's sign, so the swing runs the opposite way.
         if (Inverted)
             if (MoveHorizontal)
-                desiredPos = new UnityEngine.Vector3((float) 0, (float) 0, (float) - 180);
+                desiredPos = new UnityEngine.Vector3(0, 0, -180);
             else
-                desiredPos = new UnityEngine.Vector3((float) - 180, (float) 0, (float) 0);
+                desiredPos = new UnityEngine.Vector3(-180, 0, 0);
         else
         if (MoveHorizontal)
-            desiredPos = new UnityEngine.Vector3((float) 0, (float) 0, (float) 180);
+            desiredPos = new UnityEngine.Vector3(0, 0, 180);
         else
-            desiredPos = new UnityEngine.Vector3((float) 180, (float) 0, (float) 0);
+            desiredPos = new UnityEngine.Vector3(180, 0, 0);
         UnityEngine.Vector3 current = transform.rotation.eulerAngles;
         // With a zero start rotation and a target of (180,0,0), center is (360,0,0) and direction
         // is (1,0,0).
-        center = current + ((desiredPos - current) * (float) 2);
+        center = current + ((desiredPos - current) * 2);
         direction = (desiredPos - current).normalized;
     }
     public void Update()

@@ -68,15 +68,15 @@ public partial class SlotsGameScr : MonoBehaviour
 			{
 				// The reels turn at 500 degrees per second. spintimer starts at 6 and drops by 2
 				// per second, so the spin lasts about 3 seconds.
-				this.SlotAObj.transform.Rotate(500f * Time.deltaTime, (float)0, (float)0);
-				this.SlotBObj.transform.Rotate(500f * Time.deltaTime, (float)0, (float)0);
-				this.SlotCObj.transform.Rotate(500f * Time.deltaTime, (float)0, (float)0);
-				this.spintimer -= (float)2 * Time.deltaTime;
+				this.SlotAObj.transform.Rotate(500f * Time.deltaTime, 0, 0);
+				this.SlotBObj.transform.Rotate(500f * Time.deltaTime, 0, 0);
+				this.SlotCObj.transform.Rotate(500f * Time.deltaTime, 0, 0);
+				this.spintimer -= 2 * Time.deltaTime;
 			}
 			else
 			{
 				this.dragged = 4;
-				this.spintimer = (float)0;
+				this.spintimer = 0;
 				// The final symbols are drawn only after the spin ends, and the spin angles do not
 				// decide them.
 				this.SlotAnum = UnityEngine.Random.Range(1, 5);
@@ -118,22 +118,22 @@ public partial class SlotsGameScr : MonoBehaviour
 				// spin in step.
 				int num = UnityEngine.Random.Range(0, 350);
 				Vector3 localEulerAngles3 = this.SlotAObj.transform.localEulerAngles;
-				localEulerAngles3.x = (float)num;
+				localEulerAngles3.x = num;
 				this.SlotAObj.transform.localEulerAngles = localEulerAngles3;
 				int num2 = UnityEngine.Random.Range(0, 350);
 				Vector3 localEulerAngles4 = this.SlotBObj.transform.localEulerAngles;
-				localEulerAngles4.x = (float)num2;
+				localEulerAngles4.x = num2;
 				this.SlotBObj.transform.localEulerAngles = localEulerAngles4;
 				int num3 = UnityEngine.Random.Range(0, 350);
 				Vector3 localEulerAngles5 = this.SlotCObj.transform.localEulerAngles;
-				localEulerAngles5.x = (float)num3;
+				localEulerAngles5.x = num3;
 				this.SlotCObj.transform.localEulerAngles = localEulerAngles5;
 				this.dragged = 3;
-				this.spintimer = (float)6;
+				this.spintimer = 6;
 				int num4 = 0;
 				// The lever snaps back to 0 degrees so it rests upright while the reels spin.
 				Vector3 localEulerAngles6 = this.LeverObj.transform.localEulerAngles;
-				localEulerAngles6.x = (float)num4;
+				localEulerAngles6.x = num4;
 				this.LeverObj.transform.localEulerAngles = localEulerAngles6;
 			}
 		}
@@ -164,9 +164,9 @@ public partial class SlotsGameScr : MonoBehaviour
 	/// </summary>
 	public virtual void CheckSlots()
 	{
-		this.SlotAObj.transform.localEulerAngles = new Vector3((float)((this.SlotAnum - 1) * 90), (float)0, (float)0);
-		this.SlotBObj.transform.localEulerAngles = new Vector3((float)((this.SlotBnum - 1) * 90), (float)0, (float)0);
-		this.SlotCObj.transform.localEulerAngles = new Vector3((float)((this.SlotCnum - 1) * 90), (float)0, (float)0);
+		this.SlotAObj.transform.localEulerAngles = new Vector3((this.SlotAnum - 1) * 90, 0, 0);
+		this.SlotBObj.transform.localEulerAngles = new Vector3((this.SlotBnum - 1) * 90, 0, 0);
+		this.SlotCObj.transform.localEulerAngles = new Vector3((this.SlotCnum - 1) * 90, 0, 0);
 		if (this.dragged != 4)
 		{
 			return;
@@ -187,7 +187,7 @@ public partial class SlotsGameScr : MonoBehaviour
 					SaveLoadScr.TrfH = 1;
 					PlayerPrefs.SetInt("TrfH", SaveLoadScr.TrfH);
 					GameInit.TrophyText = "ACHIEVEMENT UNLOCKED!\nLUCKY 3";
-					UnityEngine.Object.Instantiate(this.HudTrophyPref, new Vector3(0.5f, 0.1f, (float)160), Quaternion.identity);
+					UnityEngine.Object.Instantiate(this.HudTrophyPref, new Vector3(0.5f, 0.1f, 160), Quaternion.identity);
 				}
 			}
 			else if (this.SlotAnum == 3)
@@ -226,7 +226,7 @@ public partial class SlotsGameScr : MonoBehaviour
 	public virtual IEnumerator ChangeScene()
 	{
 		// Waits 3 seconds so the result stays on screen before LevelClear loads.
-		yield return new WaitForSeconds((float)3);
+		yield return new WaitForSeconds(3);
 		Application.LoadLevel("LevelClear");
 	}
 }

@@ -204,7 +204,7 @@ public class SwipeControl : MonoBehaviour
                     // Flips y to GUI space (origin top-left) and undoes matrix so rects compare in
                     // the same space as OnGUI draws them.
                     pos = new Vector3(UnityEngine.Input.mousePosition.x, Screen.height - UnityEngine.Input.mousePosition.y, 0);
-                    tPos = (Vector2)this.matrix.inverse.MultiplyPoint3x4(pos);
+                    tPos = this.matrix.inverse.MultiplyPoint3x4(pos);
                     if (UnityEngine.Input.GetMouseButtonDown(0) && this.mouseRect.Contains(tPos))
                     {
                         this.mouseStartArea = 1;
@@ -242,7 +242,7 @@ public class SwipeControl : MonoBehaviour
                                     if (this.leftEdgeRectForClickSwitch.Contains(tPos))
                                     {
                                         SwipeControl.currentValue--;
-                                        if ((int) SwipeControl.currentValue < 0)
+                                        if (SwipeControl.currentValue < 0)
                                         {
                                             SwipeControl.currentValue = 0;
                                         }
@@ -251,7 +251,7 @@ public class SwipeControl : MonoBehaviour
                                         if (this.rightEdgeRectForClickSwitch.Contains(tPos))
                                         {
                                             SwipeControl.currentValue++;
-                                            if ((int) SwipeControl.currentValue > this.maxValue)
+                                            if (SwipeControl.currentValue > this.maxValue)
                                             {
                                                 SwipeControl.currentValue = this.maxValue;
                                             }
@@ -263,13 +263,13 @@ public class SwipeControl : MonoBehaviour
                                 {
                                     SwipeControl.currentValue = (int)Mathf.Round(this.smoothValue + (this.smoothValue - this.GetAvgValue(prevSmoothValue)));
                                     xVelocity = this.smoothValue - this.GetAvgValue(prevSmoothValue);
-                                    if ((int) SwipeControl.currentValue > this.maxValue)
+                                    if (SwipeControl.currentValue > this.maxValue)
                                     {
                                         SwipeControl.currentValue = this.maxValue;
                                     }
                                     else
                                     {
-                                        if ((int) SwipeControl.currentValue < 0)
+                                        if (SwipeControl.currentValue < 0)
                                         {
                                             SwipeControl.currentValue = 0;
                                         }
@@ -326,7 +326,7 @@ public class SwipeControl : MonoBehaviour
     {
         if (this.debug)
         {
-            if ((int)UnityEngine.Input.touchCount > 0)
+            if (UnityEngine.Input.touchCount > 0)
             {
                 GUI.Label(new Rect(UnityEngine.Input.GetTouch(0).position.x + 15, Screen.height - UnityEngine.Input.GetTouch(0).position.y - 60, 200, 100), 
                     "pos : " + pos + "\ntPos: " + tPos);

@@ -34,7 +34,7 @@ public class TrophyDraw : MonoBehaviour
 			((TextMesh)this.TrphyText.GetComponent(typeof(TextMesh))).text = "World 1 Cleared\nComplete World 1";
 			// A save flag of 0 means the trophy is still locked, so the locked icon replaces the
 			// texture. Any other value keeps the normal icon.
-			if ((int)SaveLoadScr.TrfA == 0)
+			if (SaveLoadScr.TrfA == 0)
 			{
 				// Reading renderer.material makes a copy of the material for this renderer, so
 				// other tiles that share the material keep their icon.
@@ -44,7 +44,7 @@ public class TrophyDraw : MonoBehaviour
 		else if (trophyNum == 2)
 		{
 			((TextMesh)this.TrphyText.GetComponent(typeof(TextMesh))).text = "World 2 Cleared\nComplete World 2";
-			if ((int)SaveLoadScr.TrfB == 0)
+			if (SaveLoadScr.TrfB == 0)
 			{
 				base.renderer.material.mainTexture = this.LockedIcon;
 			}
@@ -52,7 +52,7 @@ public class TrophyDraw : MonoBehaviour
 		else if (trophyNum == 3)
 		{
 			((TextMesh)this.TrphyText.GetComponent(typeof(TextMesh))).text = "World 3 Cleared\nComplete World 3";
-			if ((int)SaveLoadScr.TrfC == 0)
+			if (SaveLoadScr.TrfC == 0)
 			{
 				base.renderer.material.mainTexture = this.LockedIcon;
 			}
@@ -60,7 +60,7 @@ public class TrophyDraw : MonoBehaviour
 		else if (trophyNum == 4)
 		{
 			((TextMesh)this.TrphyText.GetComponent(typeof(TextMesh))).text = "World 4 Cleared\nComplete World 4";
-			if ((int)SaveLoadScr.TrfD == 0)
+			if (SaveLoadScr.TrfD == 0)
 			{
 				base.renderer.material.mainTexture = this.LockedIcon;
 			}
@@ -68,7 +68,7 @@ public class TrophyDraw : MonoBehaviour
 		else if (trophyNum == 5)
 		{
 			((TextMesh)this.TrphyText.GetComponent(typeof(TextMesh))).text = "Angel Rescued\nComplete the Game";
-			if ((int)SaveLoadScr.TrfE == 0)
+			if (SaveLoadScr.TrfE == 0)
 			{
 				base.renderer.material.mainTexture = this.LockedIcon;
 			}
@@ -76,7 +76,7 @@ public class TrophyDraw : MonoBehaviour
 		else if (trophyNum == 6)
 		{
 			((TextMesh)this.TrphyText.GetComponent(typeof(TextMesh))).text = "Counting Stars\nCollect 36 Stars";
-			if ((int)SaveLoadScr.TrfF == 0)
+			if (SaveLoadScr.TrfF == 0)
 			{
 				base.renderer.material.mainTexture = this.LockedIcon;
 			}
@@ -84,7 +84,7 @@ public class TrophyDraw : MonoBehaviour
 		else if (trophyNum == 7)
 		{
 			((TextMesh)this.TrphyText.GetComponent(typeof(TextMesh))).text = "Star Collector\nCollect 72 Stars";
-			if ((int)SaveLoadScr.TrfG == 0)
+			if (SaveLoadScr.TrfG == 0)
 			{
 				base.renderer.material.mainTexture = this.LockedIcon;
 			}
@@ -92,7 +92,7 @@ public class TrophyDraw : MonoBehaviour
 		else if (trophyNum == 8)
 		{
 			((TextMesh)this.TrphyText.GetComponent(typeof(TextMesh))).text = "Lucky 3\nWin 3 Lives at Slots minigame";
-			if ((int)SaveLoadScr.TrfH == 0)
+			if (SaveLoadScr.TrfH == 0)
 			{
 				base.renderer.material.mainTexture = this.LockedIcon;
 			}
@@ -100,7 +100,7 @@ public class TrophyDraw : MonoBehaviour
 		else if (trophyNum == 9)
 		{
 			((TextMesh)this.TrphyText.GetComponent(typeof(TextMesh))).text = "Holy Halos\nWin 1Up by Collecting 100 Halos";
-			if ((int)SaveLoadScr.TrfI == 0)
+			if (SaveLoadScr.TrfI == 0)
 			{
 				base.renderer.material.mainTexture = this.LockedIcon;
 			}
@@ -108,7 +108,7 @@ public class TrophyDraw : MonoBehaviour
 		else if (trophyNum == 10)
 		{
 			((TextMesh)this.TrphyText.GetComponent(typeof(TextMesh))).text = "Smack the Bad Guys\nDefeat 100 Enemies";
-			if ((int)SaveLoadScr.TrfJ == 0)
+			if (SaveLoadScr.TrfJ == 0)
 			{
 				base.renderer.material.mainTexture = this.LockedIcon;
 			}

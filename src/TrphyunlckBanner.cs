@@ -17,6 +17,6 @@ public class TrphyunlckBanner : MonoBehaviour
 		this.descrText = this.transform.Find("TrophyText").gameObject;
 		this.descrText.guiText.text = GameInit.TrophyText;
 		// The banner removes itself after 4 seconds.
-		Destroy(this.gameObject, (float)4);
+		Destroy(this.gameObject, 4);
 	}
 }

@@ -23,9 +23,9 @@ public class UnlckTrphy5 : MonoBehaviour
 			SaveLoadScr.TrfE = 1;
 			PlayerPrefs.SetInt("TrfE", SaveLoadScr.TrfE);
 			GameInit.TrophyText = "ACHIEVEMENT UNLOCKED!\nANGEL RESCUED";
-			UnityEngine.Object.Instantiate(this.HudTrophyPref, new Vector3(0.5f, 0.1f, (float)160), Quaternion.identity);
+			UnityEngine.Object.Instantiate(this.HudTrophyPref, new Vector3(0.5f, 0.1f, 160), Quaternion.identity);
 		}
-		yield return new WaitForSeconds((float)3);
+		yield return new WaitForSeconds(3);
 		Application.LoadLevel("LevelClear");
 	}
 }

@@ -52,7 +52,7 @@ public class WorldSelScr : MonoBehaviour
 			this.showTrophy = false;
 			// Clearing the flag before spawning means only one trophy banner appears per request,
 			// not one each frame.
-			UnityEngine.Object.Instantiate(this.HudTrophyPref, new Vector3(0.5f, 0.1f, (float)160), Quaternion.identity);
+			UnityEngine.Object.Instantiate(this.HudTrophyPref, new Vector3(0.5f, 0.1f, 160), Quaternion.identity);
 		}
 		if (Input.GetKeyUp("escape"))
 		{
@@ -60,13 +60,13 @@ public class WorldSelScr : MonoBehaviour
 		}
 		// Keeps selected within 1..4 by wrapping. Because it is a byte, the only value below 1 is
 		// 0, which wraps to 4.
-		if ((int)WorldSelScr.selected > 4)
+		if (WorldSelScr.selected > 4)
 		{
-			WorldSelScr.selected = (byte)1;
+			WorldSelScr.selected = 1;
 		}
-		if ((int)WorldSelScr.selected < 1)
+		if (WorldSelScr.selected < 1)
 		{
-			WorldSelScr.selected = (byte)4;
+			WorldSelScr.selected = 4;
 		}
 		// A swipe index of 0..4 maps to worlds 1..5, and any other value changes nothing. Each
 		// world's starting level is 4 + 6 * index, so index 2 gives 16. This runs every frame, so

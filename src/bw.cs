@@ -50,7 +50,7 @@ public class bw : MonoBehaviour
         {
             this.pickedUpObject.collider.enabled = true;
             ((Rigidbody)this.pickedUpObject.collider.GetComponent(typeof(Rigidbody))).isKinematic = false;
-            this.pickedUpObject.transform.parent = ((Transform)null);
+            this.pickedUpObject.transform.parent = null;
             // Force scales with mass, so every thrown object gets the same speed change whatever
             // its weight.
             this.pickedUpObject.rigidbody.AddForce(this.transform.forward * 500 * this.pickedUpObject.rigidbody.mass);

@@ -34,7 +34,7 @@ public class guialpha : MonoBehaviour
 			{
 				// This fades in at 1 alpha per second, so it is fully opaque after about 1 second.
 				// It only happens while dochange is still 0.
-				float a = this.guiTexture.color.a + (float)1 * Time.deltaTime;
+				float a = this.guiTexture.color.a + 1 * Time.deltaTime;
 				Color color = this.guiTexture.color;
 				color.a = a;
 				this.guiTexture.color = color;
@@ -44,7 +44,7 @@ public class guialpha : MonoBehaviour
 		{
 			if (!(this.guiTexture.color.a <= 0))
 			{
-				float a2 = this.guiTexture.color.a - (float)1 * Time.deltaTime;
+				float a2 = this.guiTexture.color.a - 1 * Time.deltaTime;
 				Color color2 = this.guiTexture.color;
 				color2.a = a2;
 				this.guiTexture.color = color2;

@@ -17,7 +17,7 @@ public class guialphalogos : MonoBehaviour
 	public virtual IEnumerator Start()
 	{
 		// The logo stays fully visible for 3 seconds before the fade starts.
-		yield return new WaitForSeconds((float)3);
+		yield return new WaitForSeconds(3);
 		this.dochange = true;
 	}
 	
@@ -29,7 +29,7 @@ public class guialphalogos : MonoBehaviour
 			if (!(this.guiTexture.color.a <= 0))
 			{
 				// Fades out at 1 alpha per second. From full opacity this takes about 1 second.
-				float a = this.guiTexture.color.a - (float)1 * Time.deltaTime;
+				float a = this.guiTexture.color.a - 1 * Time.deltaTime;
 				Color color = this.guiTexture.color;
 				color.a = a;
 				this.guiTexture.color = color;
