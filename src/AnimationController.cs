@@ -55,7 +55,6 @@ thisTransform=transform;
     }
 
 public virtual void Update(){
-		bool flag;flag=true;
 GameObject[] allenemies=GameObject.FindGameObjectsWithTag("Enemy");
 GameObject closestEnemy=null;
 mytarget=null;
@@ -151,7 +150,7 @@ Vector3 movement=velocity;
 
      //jumping
        if (jumping){
-       if(swimming==flag){
+       if(swimming){
         animationTarget.Play("swim001");
       }else
       if (character.isGrounded){
@@ -169,7 +168,7 @@ Vector3 movement=velocity;
             {
         if(!animationTarget.IsPlaying("bow001")){
         if(GameInit.CharPower==0||GameInit.CharPower==2)  
-        if(swimming==flag){
+        if(swimming){
         animationTarget.CrossFade("fly001");
         }else
         animationTarget.Play("jump001");
@@ -185,7 +184,7 @@ Vector3 movement=velocity;
       //walking
                 if (speed > 0)
                     {
-                        if (swimming == flag)
+                        if (swimming)
                         {
                             animationTarget.Play("swim001");
                         }

@@ -17,9 +17,8 @@ public class BtnAtk1 : MonoBehaviour
         {
             // With the controller option on, the button is made fully transparent but still
             // exists.
-            int alfAlert = 0;
             Color tempTxColor = guiTexture.color;
-            tempTxColor.a = alfAlert;
+            tempTxColor.a = 0;
             guiTexture.color = tempTxColor;
         }
     }

@@ -81,10 +81,8 @@ public class BtnChangeScene : MonoBehaviour
 
     IEnumerator ChangeScene()
     {
-        const bool tempBool = true;
-
         // Clearing a level starts a fresh run: coins, power and score to zero, lives back to 3.
-        if (isLevelclear == tempBool)
+        if (isLevelclear)
         {
             GameInit.COINS = 0;
             GameInit.CharPower = 0;

@@ -75,10 +75,9 @@ public class BtnLevelSel : MonoBehaviour
     }
 
 	void LateUpdate() {
-        const bool tms = true;
         // Gamepad handling applies only while paused; pauseKey 1 means this button has focus,
         // shown by enlarging it.
-        if(PauseScr.paused == tms)
+        if(PauseScr.paused)
         { 
         if (PauseScr.pauseKey == 1)
         {

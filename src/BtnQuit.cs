@@ -74,9 +74,7 @@ public class BtnQuit : MonoBehaviour
 
     void LateUpdate()
     {
-        const bool tempbool1 = true;
-
-        if (PauseScr.paused == tempbool1)
+        if (PauseScr.paused)
         {
             // Selected by the gamepad when pauseKey is 1; button 0 confirms.
             if (PauseScr.pauseKey == 1)

@@ -63,9 +63,7 @@ public class BtnResume : MonoBehaviour
 
     void LateUpdate()
     {
-        var tempbool1 = true;
-
-        if (PauseScr.paused == tempbool1)
+        if (PauseScr.paused)
         {
             // This button has gamepad focus when pauseKey is 0, the opposite of quit and level
             // select.

@@ -14,9 +14,8 @@ public class ButtonJumpScript : MonoBehaviour
 		{
 			// In controller mode the on-screen button is made fully transparent but still accepts
 			// touches.
-			var alpha = 0;
 			Color color = guiTexture.color;
-			color.a = alpha;
+			color.a = 0;
 			guiTexture.color = color;
 		}
 	}

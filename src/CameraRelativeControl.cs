@@ -74,7 +74,6 @@ public class CameraRelativeControl : MonoBehaviour
 
 	public virtual void FixedUpdate()
 	{
-		var swimmingState = true;
 		if (GameInit.PlayerHealth > 0)
 		{
 			if (isPC)
@@ -116,7 +115,7 @@ public class CameraRelativeControl : MonoBehaviour
 				flydelay = 20;
 				forcejump = 0;
 			}
-			if (swimming == swimmingState)
+			if (swimming)
 			{
 				movement *= speed / 1.5f * ((!(absJoyPos.x <= absJoyPos.y)) ? absJoyPos.x : absJoyPos.y);
 			}
@@ -142,7 +141,7 @@ public class CameraRelativeControl : MonoBehaviour
 				}
 				if (canJump && ButtonJumpScript.jumping == 5)
 				{
-					if (swimming == swimmingState)
+					if (swimming)
 					{
 						velocity.y = 15;
 					}
@@ -155,7 +154,7 @@ public class CameraRelativeControl : MonoBehaviour
 					ButtonJumpScript.jumping = 6;
 				}
 			}
-			else if (swimming == swimmingState)
+			else if (swimming)
 			{
 				// In water, each new press after a short delay gives another 15-unit upward kick.
 				if (flydelay < 2 && ButtonJumpScript.jumping == 5)

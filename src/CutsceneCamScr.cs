@@ -22,8 +22,6 @@ public class CutsceneCamScr : MonoBehaviour {
 	}
 	
 	void Update () {
-		bool temp = true;
-
 		// t rises from 0 at a rate of timeScale over transitionDuration per second, so with 2.5
 		// seconds and timeScale 1 it reaches 1 after 2.5 seconds.
 		t += (Time.deltaTime*(Time.timeScale/transitionDuration));
@@ -51,7 +49,7 @@ public class CutsceneCamScr : MonoBehaviour {
 		}
 
 		//if pressed spacebar allow skip
-		if (Input.GetKeyUp(KeyCode.Space) && canSkip == (temp)) {
+		if (Input.GetKeyUp(KeyCode.Space) && canSkip) {
 		//if pressed spacebar
 						
 						nextCutscene.SetActive(true);
@@ -60,12 +58,12 @@ public class CutsceneCamScr : MonoBehaviour {
 						Destroy(curCutscene.gameObject);
 				}		
 		//if pressed left click allow skip
-		if (Input.GetMouseButtonUp(0) && canSkip == (temp))	{
+		if (Input.GetMouseButtonUp(0) && canSkip)	{
 						
 						nextCutscene.SetActive(true);
 						Destroy(curCutscene.gameObject);
 				}
-		if (Input.GetKeyUp(KeyCode.Joystick1Button1) && canSkip == (temp))	{
+		if (Input.GetKeyUp(KeyCode.Joystick1Button1) && canSkip)	{
 		//as above
 						
 						nextCutscene.SetActive(true);

@@ -11,10 +11,9 @@ public class EnemyDieScr : MonoBehaviour
 	/// </summary>
 	public IEnumerator Start()
 	{
-		float a; 			//Temp Float Store
 		Vector3 scale = transform.localScale;
 		// Sets the y scale to exactly 0.5, not half of the current scale.
-		scale.y = a = 0.5f; //Scalled to half size when destroyed
+		scale.y = 0.5f; //Scalled to half size when destroyed
 		transform.localScale = scale;
 		// Needs a Rigidbody on the same object, or this line throws.
 		GetComponent<Rigidbody>().AddForce (new Vector3(0, 400, 0)); //Add Force

@@ -6,7 +6,6 @@ public class GateScr : MonoBehaviour
     public bool FinalGate;
     public virtual void OnTriggerEnter(Collider otherObj)
     {
-        bool isFinalGate = true;
         if (otherObj.tag == "Player") {
             SaveLoadScr.CurrentLevel = SaveLoadScr.CurrentLevel + 1;
             // Keeps LevelsUnlocked at least CurrentLevel - 3 and saves it; reaching level 6 with 2
@@ -15,7 +14,7 @@ public class GateScr : MonoBehaviour
                 SaveLoadScr.LevelsUnlocked = SaveLoadScr.CurrentLevel - 3;
                 UnityEngine.PlayerPrefs.SetInt("LevelsUnlocked", SaveLoadScr.LevelsUnlocked);
             }
-            if (this.FinalGate == isFinalGate) {
+            if (this.FinalGate) {
                 UnityEngine.Application.LoadLevel("Ending-scene");
             }
             else {

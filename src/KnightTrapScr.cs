@@ -18,10 +18,9 @@ public class KnightTrapScr : MonoBehaviour
         // The axe collider stays off until the swing starts.
         this.trapcol.collider.enabled = (false);
         // Starts tilted to 358 degrees; the swing then lowers x toward 270.
-        int meepx = 358;
         UnityEngine.Quaternion localRotation = this.transform.localRotation;
         UnityEngine.Vector3 localEulerAngles = localRotation.eulerAngles;
-        (localEulerAngles).x = meepx;
+        localEulerAngles.x = 358;
         localRotation.eulerAngles = localEulerAngles;
         this.transform.localRotation = localRotation;
     }
@@ -39,18 +38,16 @@ public class KnightTrapScr : MonoBehaviour
             // 0.44 seconds, then snaps to exactly 270 within one step of it, before x passes 270
             // and reads back above it.
             if (!(this.transform.localRotation.eulerAngles.x <= 270 + (200 * UnityEngine.Time.deltaTime))) {
-                float ryzo = this.transform.localRotation.eulerAngles.x - (200 * UnityEngine.Time.deltaTime);
                 UnityEngine.Quaternion localRotation2 = this.transform.localRotation;
                 UnityEngine.Vector3 localEulerAngles2 = localRotation2.eulerAngles;
-                (localEulerAngles2).x = ryzo;
+                localEulerAngles2.x -= 200 * UnityEngine.Time.deltaTime;
                 localRotation2.eulerAngles = localEulerAngles2;
                 this.transform.localRotation = localRotation2;
             }
             else {
-                int meepz = 270;
                 UnityEngine.Quaternion localRotation = this.transform.localRotation;
                 UnityEngine.Vector3 localEulerAngles = localRotation.eulerAngles;
-                (localEulerAngles).x = meepz;
+                localEulerAngles.x = 270;
                 localRotation.eulerAngles = localEulerAngles;
                 this.transform.localRotation = localRotation;
                 this.doaction = 3;

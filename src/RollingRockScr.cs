@@ -19,7 +19,6 @@ public class RollingRockScr : MonoBehaviour
 
     public virtual void Update()
     {
-        float t;
         RaycastHit hit;
         hit = default(RaycastHit);
         Vector3 pos;
@@ -34,12 +33,9 @@ public class RollingRockScr : MonoBehaviour
         {
             // Drops the shadow to the hit point, 0.1 above it against z-fighting; with no ground
             // within 20 units it stays where it last was.
-            t = -hit.distance + 0.1f;
             pos = this.dropshadow.transform.localPosition;
-            float shadowY;
-            pos.y = shadowY = t;
-            Vector3 shadowPos;
-            this.dropshadow.transform.localPosition = shadowPos = pos;
+            pos.y = -hit.distance + 0.1f;
+            this.dropshadow.transform.localPosition = pos;
         }
     }
 

@@ -16,10 +16,8 @@ public class RotateScr : MonoBehaviour
         // Passing through Euler angles can jump near 90° pitch, where the angle set is not unique.
         v = this.transform.rotation.eulerAngles + RotSpeed * UnityEngine.Time.deltaTime;
         t = this.transform.rotation;
-        Vector3 angles;
-        t.eulerAngles = angles = v;
-        Quaternion rotation;
-        this.transform.rotation = rotation = t;
+        t.eulerAngles = v;
+        this.transform.rotation = t;
     }
 
     public virtual void Main()

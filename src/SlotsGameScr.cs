@@ -91,9 +91,8 @@ public partial class SlotsGameScr : MonoBehaviour
 			// starts coming back.
 			if (!(this.LeverObj.transform.localEulerAngles.x >= 60f))
 			{
-				float a = this.LeverObj.transform.localEulerAngles.x + 300f * Time.deltaTime;
 				Vector3 localEulerAngles = this.LeverObj.transform.localEulerAngles;
-				localEulerAngles.x = a;
+				localEulerAngles.x += 300f * Time.deltaTime;
 				this.LeverObj.transform.localEulerAngles = localEulerAngles;
 			}
 			else
@@ -107,33 +106,28 @@ public partial class SlotsGameScr : MonoBehaviour
 			{
 				// The lever returns at 200 degrees per second and stops once it is at or below 10
 				// degrees.
-				float a2 = this.LeverObj.transform.localEulerAngles.x - 200f * Time.deltaTime;
 				Vector3 localEulerAngles2 = this.LeverObj.transform.localEulerAngles;
-				localEulerAngles2.x = a2;
+				localEulerAngles2.x -= 200f * Time.deltaTime;
 				this.LeverObj.transform.localEulerAngles = localEulerAngles2;
 			}
 			else
 			{
 				// Each reel starts at a random angle from 0 to 349 degrees, so the reels do not
 				// spin in step.
-				int num = UnityEngine.Random.Range(0, 350);
 				Vector3 localEulerAngles3 = this.SlotAObj.transform.localEulerAngles;
-				localEulerAngles3.x = num;
+				localEulerAngles3.x = UnityEngine.Random.Range(0, 350);
 				this.SlotAObj.transform.localEulerAngles = localEulerAngles3;
-				int num2 = UnityEngine.Random.Range(0, 350);
 				Vector3 localEulerAngles4 = this.SlotBObj.transform.localEulerAngles;
-				localEulerAngles4.x = num2;
+				localEulerAngles4.x = UnityEngine.Random.Range(0, 350);
 				this.SlotBObj.transform.localEulerAngles = localEulerAngles4;
-				int num3 = UnityEngine.Random.Range(0, 350);
 				Vector3 localEulerAngles5 = this.SlotCObj.transform.localEulerAngles;
-				localEulerAngles5.x = num3;
+				localEulerAngles5.x = UnityEngine.Random.Range(0, 350);
 				this.SlotCObj.transform.localEulerAngles = localEulerAngles5;
 				this.dragged = 3;
 				this.spintimer = 6;
-				int num4 = 0;
 				// The lever snaps back to 0 degrees so it rests upright while the reels spin.
 				Vector3 localEulerAngles6 = this.LeverObj.transform.localEulerAngles;
-				localEulerAngles6.x = num4;
+				localEulerAngles6.x = 0;
 				this.LeverObj.transform.localEulerAngles = localEulerAngles6;
 			}
 		}

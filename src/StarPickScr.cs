@@ -20,14 +20,10 @@ public class StarPickScr : MonoBehaviour
         // height.
         if (UnityEngine.Physics.Raycast(this.transform.position, -Vector3.up, out hit, 100))
         {
-            float t;
             Vector3 pos;
-            t = -hit.distance + 0.1f;
             pos = this.dropshadow.transform.localPosition;
-            float shadowY;
-            pos.y = shadowY = t;
-            Vector3 shadowPos;
-            this.dropshadow.transform.localPosition = shadowPos = pos;
+            pos.y = -hit.distance + 0.1f;
+            this.dropshadow.transform.localPosition = pos;
         }
     }
 

@@ -80,16 +80,8 @@ public class SwipeControl : MonoBehaviour
         this.allowInput = true;
         this.clickEdgeToSwitch = true;
         this.partFactor = 1;
-        SwipeControl x;
-        Rect leftRect;
-        x = this;
-        leftRect = default(Rect);
-        x.leftEdgeRectForClickSwitch = leftRect;
-        SwipeControl y;
-        Rect rightRect;
-        y = this;
-        rightRect = default(Rect);
-        y.rightEdgeRectForClickSwitch = rightRect;
+        this.leftEdgeRectForClickSwitch = default(Rect);
+        this.rightEdgeRectForClickSwitch = default(Rect);
         this.matrix = Matrix4x4.identity;
         this.fingerStartArea = new int[5];
         this.smoothDragOffset = 0.2f;

@@ -10,28 +10,20 @@ public class TextFadeIn : MonoBehaviour
 {
     public virtual void Start()
     {
-        byte i;
         Color t;
-        i = 0;
         t = this.guiText.color;
-        float alpha;
-        t.a = alpha = i;
-        Color color;
-        this.guiText.color = color = t;
+        t.a = 0;
+        this.guiText.color = t;
     }
 
     public virtual void Update()
     {
-        float c;
         Color h;
         if (!(this.guiText.color.a >= 1))
         {
-            c = this.guiText.color.a + 0.25f * UnityEngine.Time.deltaTime;
             h = this.guiText.color;
-            float alpha;
-            h.a = alpha = c;
-            Color color;
-            this.guiText.color = color = h;
+            h.a += 0.25f * UnityEngine.Time.deltaTime;
+            this.guiText.color = h;
         }
         else
         {

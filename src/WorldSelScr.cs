@@ -46,8 +46,7 @@ public class WorldSelScr : MonoBehaviour
 	
 	public virtual void Update()
 	{
-		bool flag = true;
-		if (this.showTrophy == flag)
+		if (this.showTrophy)
 		{
 			this.showTrophy = false;
 			// Clearing the flag before spawning means only one trophy banner appears per request,
@@ -74,68 +73,43 @@ public class WorldSelScr : MonoBehaviour
 		int currentValue = SwipeControl.currentValue;
 		if (currentValue == 0)
 		{
-			Transform transform = base.transform.Find("ObjWorld1");
-			transform.transform.Rotate(Vector3.up * Time.deltaTime * 30f);
-			
-			Transform transform2 = base.transform.Find("WorldTitle");
+			base.transform.Find("ObjWorld1").Rotate(Vector3.up * Time.deltaTime * 30f);
 			// The title and its shadow must carry the same text, or the shadow no longer lines up
 			// with the title.
-			transform2.guiText.text = "World 1";
-			
-			Transform transform3 = base.transform.Find("WorldShadow");
-			transform3.guiText.text = "World 1";
+			base.transform.Find("WorldTitle").guiText.text = "World 1";
+			base.transform.Find("WorldShadow").guiText.text = "World 1";
 			SaveLoadScr.CurrentLevel = 4;
 			SaveLoadScr.CurrentWorld = 1;
 		}
 		else if (currentValue == 1)
 		{
-			Transform transform = base.transform.Find("ObjWorld2");
-			transform.transform.Rotate(Vector3.up * Time.deltaTime * 30f);
-			
-			Transform transform2 = base.transform.Find("WorldTitle");
-			transform2.guiText.text = "World 2";
-			
-			Transform transform3 = base.transform.Find("WorldShadow");
-			transform3.guiText.text = "World 2";
+			base.transform.Find("ObjWorld2").Rotate(Vector3.up * Time.deltaTime * 30f);
+			base.transform.Find("WorldTitle").guiText.text = "World 2";
+			base.transform.Find("WorldShadow").guiText.text = "World 2";
 			SaveLoadScr.CurrentLevel = 10;
 			SaveLoadScr.CurrentWorld = 2;
 		}
 		else if (currentValue == 2)
 		{
-			Transform transform = base.transform.Find("ObjWorld3");
-			transform.transform.Rotate(Vector3.up * Time.deltaTime * 30f);
-			
-			Transform transform2 = base.transform.Find("WorldTitle");
-			transform2.guiText.text = "World 3";
-			
-			Transform transform3 = base.transform.Find("WorldShadow");
-			transform3.guiText.text = "World 3";
+			base.transform.Find("ObjWorld3").Rotate(Vector3.up * Time.deltaTime * 30f);
+			base.transform.Find("WorldTitle").guiText.text = "World 3";
+			base.transform.Find("WorldShadow").guiText.text = "World 3";
 			SaveLoadScr.CurrentLevel = 16;
 			SaveLoadScr.CurrentWorld = 3;
 		}
 		else if (currentValue == 3)
 		{
-			Transform transform = base.transform.Find("ObjWorld4");
-			transform.transform.Rotate(Vector3.up * Time.deltaTime * 30f);
-			
-			Transform transform2 = base.transform.Find("WorldTitle");
-			transform2.guiText.text = "World 4";
-			
-			Transform transform3 = base.transform.Find("WorldShadow");
-			transform3.guiText.text = "World 4";
+			base.transform.Find("ObjWorld4").Rotate(Vector3.up * Time.deltaTime * 30f);
+			base.transform.Find("WorldTitle").guiText.text = "World 4";
+			base.transform.Find("WorldShadow").guiText.text = "World 4";
 			SaveLoadScr.CurrentLevel = 22;
 			SaveLoadScr.CurrentWorld = 4;
 		}
 		else if (currentValue == 4)
 		{
-			Transform transform = base.transform.Find("ObjWorld5");
-			transform.transform.Rotate(Vector3.up * Time.deltaTime * 30f);
-			
-			Transform transform2 = base.transform.Find("WorldTitle");
-			transform2.guiText.text = "World 5";
-			
-			Transform transform3 = base.transform.Find("WorldShadow");
-			transform3.guiText.text = "World 5";
+			base.transform.Find("ObjWorld5").Rotate(Vector3.up * Time.deltaTime * 30f);
+			base.transform.Find("WorldTitle").guiText.text = "World 5";
+			base.transform.Find("WorldShadow").guiText.text = "World 5";
 			SaveLoadScr.CurrentLevel = 28;
 			SaveLoadScr.CurrentWorld = 5;
 		}

@@ -23,8 +23,6 @@ public class bw : MonoBehaviour
 
     public virtual void Update()
     {
-        bool by;
-        by = true;
         if (BtnAtk1.atck > 0 && !this.itemHeld)
         {
             Vector3 pos;
@@ -46,7 +44,7 @@ public class bw : MonoBehaviour
             }
         }
         // Release waits until something else resets atck to 0.
-        if (BtnAtk1.atck == 0 && this.itemHeld == by)
+        if (BtnAtk1.atck == 0 && this.itemHeld)
         {
             this.pickedUpObject.collider.enabled = true;
             ((Rigidbody)this.pickedUpObject.collider.GetComponent(typeof(Rigidbody))).isKinematic = false;

@@ -19,8 +19,7 @@ public class guialpha : MonoBehaviour
 	public virtual IEnumerator Start()
 	{
 		Color color = this.guiTexture.color;
-		int num = 0;
-		color.a = num;
+		color.a = 0;
 		this.guiTexture.color = color;
 		yield return new WaitForSeconds(3.5f);
 		this.dochange = 2;
@@ -34,9 +33,8 @@ public class guialpha : MonoBehaviour
 			{
 				// This fades in at 1 alpha per second, so it is fully opaque after about 1 second.
 				// It only happens while dochange is still 0.
-				float a = this.guiTexture.color.a + 1 * Time.deltaTime;
 				Color color = this.guiTexture.color;
-				color.a = a;
+				color.a += 1 * Time.deltaTime;
 				this.guiTexture.color = color;
 			}
 		}
@@ -44,10 +42,9 @@ public class guialpha : MonoBehaviour
 		{
 			if (!(this.guiTexture.color.a <= 0))
 			{
-				float a2 = this.guiTexture.color.a - 1 * Time.deltaTime;
-				Color color2 = this.guiTexture.color;
-				color2.a = a2;
-				this.guiTexture.color = color2;
+				Color color = this.guiTexture.color;
+				color.a -= 1 * Time.deltaTime;
+				this.guiTexture.color = color;
 			}
 			else
 			{

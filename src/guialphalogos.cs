@@ -23,15 +23,13 @@ public class guialphalogos : MonoBehaviour
 	
 	public virtual void Update()
 	{
-		bool flag = true;
-		if (this.dochange == flag)
+		if (this.dochange)
 		{
 			if (!(this.guiTexture.color.a <= 0))
 			{
 				// Fades out at 1 alpha per second. From full opacity this takes about 1 second.
-				float a = this.guiTexture.color.a - 1 * Time.deltaTime;
 				Color color = this.guiTexture.color;
-				color.a = a;
+				color.a -= 1 * Time.deltaTime;
 				this.guiTexture.color = color;
 			}
 			else

@@ -26,9 +26,7 @@ public class lifeupScr : MonoBehaviour
 		UnityEngine.Vector3 position = base.transform.position;
 		// It rises 0.8 units per second, so with the default 1.5 seconds it climbs about 1.2 units
 		// before it disappears.
-		float num = (position.y + 0.8f * Time.deltaTime);
-		Vector3 position2 = base.transform.position;
-		position2.y = (num);
-		base.transform.position = position2;
+		position.y += 0.8f * Time.deltaTime;
+		base.transform.position = position;
 	}
 }
