@@ -12,10 +12,10 @@ public class GUITextFix : MonoBehaviour
         // offset and font size.
         this.ratio = this.screenWidth / 1024;
         UnityEngine.Vector2 pixelOffset = this.guiText.pixelOffset;
-        (pixelOffset).x = this.guiText.pixelOffset.x * this.ratio;
+        pixelOffset.x = this.guiText.pixelOffset.x * this.ratio;
         this.guiText.pixelOffset = pixelOffset;
         UnityEngine.Vector2 vector = this.guiText.pixelOffset;
-        (vector).y = this.guiText.pixelOffset.y * this.ratio;
+        vector.y = this.guiText.pixelOffset.y * this.ratio;
         this.guiText.pixelOffset = vector;
         this.guiText.fontSize = ((int)(this.guiText.fontSize * this.ratio));
         // Removes only this component, so the scaling runs once and never compounds.

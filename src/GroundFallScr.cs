@@ -27,7 +27,7 @@ public class GroundFallScr : MonoBehaviour
     {
         if (this.doaction == 1) {
             UnityEngine.Vector3 localPosition = this.transform.localPosition;
-            (localPosition).x = this.startpos.x + UnityEngine.Random.Range(-0.2f, 0.4f);
+            localPosition.x = this.startpos.x + UnityEngine.Random.Range(-0.2f, 0.4f);
             this.transform.localPosition = localPosition;
         }
         if (this.doaction == 2) {

@@ -14,16 +14,16 @@ public class HideButton : MonoBehaviour
         this.ratio = this.screenWidth / 1024;
         // Inset is scaled to a 1024-wide reference, the same way GUITextureFix does it.
         UnityEngine.Rect pixelInset = this.guiTexture.pixelInset;
-        (pixelInset).height = this.guiTexture.pixelInset.height * this.ratio;
+        pixelInset.height = this.guiTexture.pixelInset.height * this.ratio;
         this.guiTexture.pixelInset = pixelInset;
         UnityEngine.Rect widthInset = this.guiTexture.pixelInset;
-        (widthInset).width = this.guiTexture.pixelInset.width * this.ratio;
+        widthInset.width = this.guiTexture.pixelInset.width * this.ratio;
         this.guiTexture.pixelInset = widthInset;
         UnityEngine.Rect xInset = this.guiTexture.pixelInset;
-        (xInset).x = this.guiTexture.pixelInset.x * this.ratio;
+        xInset.x = this.guiTexture.pixelInset.x * this.ratio;
         this.guiTexture.pixelInset = xInset;
         UnityEngine.Rect yInset = this.guiTexture.pixelInset;
-        (yInset).y = this.guiTexture.pixelInset.y * this.ratio;
+        yInset.y = this.guiTexture.pixelInset.y * this.ratio;
         this.guiTexture.pixelInset = yInset;
         // Stored after scaling so press and release restore the scaled size rather than the
         // authored one.

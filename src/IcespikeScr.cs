@@ -20,7 +20,7 @@ public class IcespikeScr : MonoBehaviour
         this.startpos = this.transform.position;
         this.trapcol = this.transform.Find("Cubet").gameObject;
         // The damage collider stays off until the fall starts, so the hanging spike does no harm.
-        this.trapcol.collider.enabled = (false);
+        this.trapcol.collider.enabled = false;
         this.dropshadow = this.transform.Find("Shadow").gameObject;
         UnityEngine.RaycastHit hit = new UnityEngine.RaycastHit();
         // Puts the shadow just above the ground up to 100 units below; with no hit it keeps its
@@ -28,7 +28,7 @@ public class IcespikeScr : MonoBehaviour
         if (UnityEngine.Physics.Raycast(this.transform.position, -UnityEngine.Vector3.up, out hit, 100)) {
             float distance = -hit.distance + 0.1f;
             UnityEngine.Vector3 localPosition = this.dropshadow.transform.localPosition;
-            (localPosition).y = distance;
+            localPosition.y = distance;
             this.dropshadow.transform.localPosition = localPosition;
         }
         // Unparented so the shadow stays on the ground while the spike moves.
@@ -38,7 +38,7 @@ public class IcespikeScr : MonoBehaviour
     {
         yield return new WaitForSeconds(1);
         this.doaction = 2;
-        this.trapcol.collider.enabled = (true);
+        this.trapcol.collider.enabled = true;
     }
     public virtual void Update()
     {
@@ -52,8 +52,8 @@ public class IcespikeScr : MonoBehaviour
         if (this.transform.position.y < this.posB && this.doaction == 2) {
             this.doaction = 3;
             this.audio.Play();
-            this.collider.enabled = (false);
-            this.trapcol.collider.enabled = (false);
+            this.collider.enabled = false;
+            this.trapcol.collider.enabled = false;
         }
     }
     public virtual void OnTriggerEnter(Collider otherObj)

@@ -16,7 +16,7 @@ public class KnightTrapScr : MonoBehaviour
         this.startpos = this.transform.position;
         this.trapcol = this.transform.Find("knaxe").gameObject;
         // The axe collider stays off until the swing starts.
-        this.trapcol.collider.enabled = (false);
+        this.trapcol.collider.enabled = false;
         // Starts tilted to 358 degrees; the swing then lowers x toward 270.
         UnityEngine.Quaternion localRotation = this.transform.localRotation;
         UnityEngine.Vector3 localEulerAngles = localRotation.eulerAngles;
@@ -29,7 +29,7 @@ public class KnightTrapScr : MonoBehaviour
         // A 0.2 second delay before the swing starts.
         yield return new WaitForSeconds(0.2f);
         this.doaction = 2;
-        this.trapcol.collider.enabled = (true);
+        this.trapcol.collider.enabled = true;
     }
     public virtual void Update()
     {
@@ -58,8 +58,8 @@ public class KnightTrapScr : MonoBehaviour
         if (this.doaction == 3) {
             this.doaction = 4;
             this.audio.Play();
-            this.collider.enabled = (false);
-            this.trapcol.collider.enabled = (false);
+            this.collider.enabled = false;
+            this.trapcol.collider.enabled = false;
             UnityEngine.Object.Destroy(this);
         }
     }
