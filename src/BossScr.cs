@@ -67,16 +67,16 @@ public class BossScr : MonoBehaviour
 	Destroy(gameObject);
 	}
 	float cDistance = Vector3.Distance (objtoFollow.transform.position, transform.position);
-	Vector3 TaraVini=objtoFollow.transform.position - transform.position;
+	Vector3 direction=objtoFollow.transform.position - transform.position;
    // Phases: 0 approach, 1 chase, 2 attack, 3 retreat to the safe zone, 4 spawn, 5 wait until the
    // minions are gone.
    switch (action)
     {
         case 0:
    objtoFollow=player.gameObject;
-   TaraVini=objtoFollow.transform.position - transform.position;
-   TaraVini.Normalize();
-		transform.rotation=Quaternion.Slerp(transform.rotation, Quaternion.LookRotation(TaraVini), rotationSpeed * Time.deltaTime);
+   direction=objtoFollow.transform.position - transform.position;
+   direction.Normalize();
+		transform.rotation=Quaternion.Slerp(transform.rotation, Quaternion.LookRotation(direction), rotationSpeed * Time.deltaTime);
 		transform.eulerAngles=new Vector3(0,transform.eulerAngles.y,0);
 actime-=2 * Time.deltaTime;
 if (actime<1){
@@ -86,16 +86,16 @@ if (actime<1){
    	}
         break;
         case 1:
-	TaraVini.Normalize();
-	if (canFly==false) TaraVini.y=0;
+	direction.Normalize();
+	if (canFly==false) direction.y=0;
     	var tveloc =speed* Time.deltaTime;
-	if (canFly==false) TaraVini.y=0;
- 		transform.rotation=Quaternion.Slerp(transform.rotation, Quaternion.LookRotation(TaraVini), rotationSpeed * Time.deltaTime);
+	if (canFly==false) direction.y=0;
+ 		transform.rotation=Quaternion.Slerp(transform.rotation, Quaternion.LookRotation(direction), rotationSpeed * Time.deltaTime);
 		transform.eulerAngles=new Vector3(0,transform.eulerAngles.y,0);
 
 		// Closes to within 3 units, then starts the attack once and moves to phase 2 at once.
 		if (cDistance >=3){
-			transform.position=transform.position + TaraVini * tveloc;
+			transform.position=transform.position + direction * tveloc;
 			animationTarget.CrossFade("idle001");
 		}
 		else{
@@ -116,15 +116,15 @@ if(actime <1){
         break;
         case 3:
         //epistrofh sto safe zone
-		TaraVini.Normalize();
-	if (canFly==false) TaraVini.y=0;
+		direction.Normalize();
+	if (canFly==false) direction.y=0;
     	var nveloc = speed * Time.deltaTime;
-	if (canFly==false) TaraVini.y=0;
-		transform.rotation=Quaternion.Slerp(transform.rotation, Quaternion.LookRotation(TaraVini), rotationSpeed * Time.deltaTime);
+	if (canFly==false) direction.y=0;
+		transform.rotation=Quaternion.Slerp(transform.rotation, Quaternion.LookRotation(direction), rotationSpeed * Time.deltaTime);
 		transform.eulerAngles=new Vector3(0,transform.eulerAngles.y,0);
 
 		if (cDistance >4){
-			transform.position=transform.position + TaraVini * nveloc;
+			transform.position=transform.position + direction * nveloc;
 			animationTarget.CrossFade("idle001");
 		}
 		else{
@@ -134,9 +134,9 @@ if(actime <1){
         break;
         case 4:
         //spawn minions
-		TaraVini=player.transform.position- transform.position;
-   		TaraVini.Normalize();
-		transform.rotation=Quaternion.Slerp(transform.rotation, Quaternion.LookRotation(TaraVini), rotationSpeed * Time.deltaTime);
+		direction=player.transform.position- transform.position;
+   		direction.Normalize();
+		transform.rotation=Quaternion.Slerp(transform.rotation, Quaternion.LookRotation(direction), rotationSpeed * Time.deltaTime);
 		transform.eulerAngles=new Vector3(0,transform.eulerAngles.y,0);
 		// Runs for a single frame before phase 5, so exactly one minion is spawned for each cycle.
 		Instantiate (EnemyPref,EnemiesGate.transform.position,Quaternion.identity);
@@ -148,9 +148,9 @@ if(actime <1){
 		if (GameInit.enemiesNum<1)
 		action=0;
    objtoFollow=player.gameObject;
-   TaraVini=player.transform.position- transform.position;
-   TaraVini.Normalize();
-		transform.rotation=Quaternion.Slerp(transform.rotation, Quaternion.LookRotation(TaraVini), rotationSpeed * Time.deltaTime);
+   direction=player.transform.position- transform.position;
+   direction.Normalize();
+		transform.rotation=Quaternion.Slerp(transform.rotation, Quaternion.LookRotation(direction), rotationSpeed * Time.deltaTime);
 		transform.eulerAngles=new Vector3(0,transform.eulerAngles.y,0);
     
         break;

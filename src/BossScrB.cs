@@ -155,11 +155,11 @@ public class BossScrB : MonoBehaviour
 								}
 								
 								//CHECK FOR FLOOR DISTANCE
-								RaycastHit nebHit = new RaycastHit();
+								RaycastHit floorHit = new RaycastHit();
 								// The shadow child is placed 0.1 above the floor found by a ray of
 								// up to 100 units straight down.
-								if (Physics.Raycast(transform.position, -Vector3.up, out nebHit, 100)){
-									var shdist =-nebHit.distance + 0.1f ;//adjust for player height
+								if (Physics.Raycast(transform.position, -Vector3.up, out floorHit, 100)){
+									var shdist =-floorHit.distance + 0.1f ;//adjust for player height
 									var shpos = dropshadow.transform.localPosition;
 										shpos.y=shdist;
 									dropshadow.transform.localPosition = shpos;

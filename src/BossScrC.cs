@@ -191,9 +191,9 @@ public class BossScrC : MonoBehaviour
 								}
 								
 								//CHECK FOR FLOOR DISTANCE
-								RaycastHit nebHit = new RaycastHit();
-								if (Physics.Raycast(transform.position, -Vector3.up, out nebHit, 100)){
-									var shdist =-nebHit.distance + 0.1f ;//adjust for player height
+								RaycastHit floorHit = new RaycastHit();
+								if (Physics.Raycast(transform.position, -Vector3.up, out floorHit, 100)){
+									var shdist =-floorHit.distance + 0.1f ;//adjust for player height
 									var shpos = dropshadow.transform.localPosition;
 										shpos.y=shdist;
 									dropshadow.transform.localPosition = shpos;

@@ -20,15 +20,15 @@ public class BtnWorldSel : MonoBehaviour
 		Rect pixelInset = guiTexture.pixelInset;
 		pixelInset.height = guiTexture.pixelInset.height * ratio;
 		guiTexture.pixelInset = pixelInset;
-		Rect pixelInset2 = guiTexture.pixelInset;
-		pixelInset2.width = guiTexture.pixelInset.width * ratio;
-		guiTexture.pixelInset = pixelInset2;
-		Rect pixelInset3 = guiTexture.pixelInset;
-		pixelInset3.x = guiTexture.pixelInset.x * ratio;
-		guiTexture.pixelInset = pixelInset3;
-		Rect pixelInset4 = guiTexture.pixelInset;
-		pixelInset4.y = guiTexture.pixelInset.y * ratio;
-		guiTexture.pixelInset = pixelInset4;
+		Rect widthInset = guiTexture.pixelInset;
+		widthInset.width = guiTexture.pixelInset.width * ratio;
+		guiTexture.pixelInset = widthInset;
+		Rect xInset = guiTexture.pixelInset;
+		xInset.x = guiTexture.pixelInset.x * ratio;
+		guiTexture.pixelInset = xInset;
+		Rect yInset = guiTexture.pixelInset;
+		yInset.y = guiTexture.pixelInset.y * ratio;
+		guiTexture.pixelInset = yInset;
 		startSize = guiTexture.pixelInset;
 	}
 

@@ -14,9 +14,9 @@ public class GUITextFix : MonoBehaviour
         UnityEngine.Vector2 pixelOffset = this.guiText.pixelOffset;
         pixelOffset.x = this.guiText.pixelOffset.x * this.ratio;
         this.guiText.pixelOffset = pixelOffset;
-        UnityEngine.Vector2 vector = this.guiText.pixelOffset;
-        vector.y = this.guiText.pixelOffset.y * this.ratio;
-        this.guiText.pixelOffset = vector;
+        UnityEngine.Vector2 yOffset = this.guiText.pixelOffset;
+        yOffset.y = this.guiText.pixelOffset.y * this.ratio;
+        this.guiText.pixelOffset = yOffset;
         this.guiText.fontSize = ((int)(this.guiText.fontSize * this.ratio));
         // Removes only this component, so the scaling runs once and never compounds.
         UnityEngine.Object.Destroy(this);

@@ -38,11 +38,11 @@ public class KnightTrapScr : MonoBehaviour
             // 0.44 seconds, then snaps to exactly 270 within one step of it, before x passes 270
             // and reads back above it.
             if (!(this.transform.localRotation.eulerAngles.x <= 270 + (200 * UnityEngine.Time.deltaTime))) {
-                UnityEngine.Quaternion localRotation2 = this.transform.localRotation;
-                UnityEngine.Vector3 localEulerAngles2 = localRotation2.eulerAngles;
-                localEulerAngles2.x -= 200 * UnityEngine.Time.deltaTime;
-                localRotation2.eulerAngles = localEulerAngles2;
-                this.transform.localRotation = localRotation2;
+                UnityEngine.Quaternion localRotation = this.transform.localRotation;
+                UnityEngine.Vector3 localEulerAngles = localRotation.eulerAngles;
+                localEulerAngles.x -= 200 * UnityEngine.Time.deltaTime;
+                localRotation.eulerAngles = localEulerAngles;
+                this.transform.localRotation = localRotation;
             }
             else {
                 UnityEngine.Quaternion localRotation = this.transform.localRotation;

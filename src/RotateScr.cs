@@ -11,13 +11,13 @@ public class RotateScr : MonoBehaviour
 
     public virtual void Update()
     {
-        Vector3 v;
-        Quaternion t;
+        Vector3 angles;
+        Quaternion rotation;
         // Passing through Euler angles can jump near 90° pitch, where the angle set is not unique.
-        v = this.transform.rotation.eulerAngles + RotSpeed * UnityEngine.Time.deltaTime;
-        t = this.transform.rotation;
-        t.eulerAngles = v;
-        this.transform.rotation = t;
+        angles = this.transform.rotation.eulerAngles + RotSpeed * UnityEngine.Time.deltaTime;
+        rotation = this.transform.rotation;
+        rotation.eulerAngles = angles;
+        this.transform.rotation = rotation;
     }
 
     public virtual void Main()

@@ -91,9 +91,9 @@ public partial class SlotsGameScr : MonoBehaviour
 			// starts coming back.
 			if (!(this.LeverObj.transform.localEulerAngles.x >= 60f))
 			{
-				Vector3 localEulerAngles = this.LeverObj.transform.localEulerAngles;
-				localEulerAngles.x += 300f * Time.deltaTime;
-				this.LeverObj.transform.localEulerAngles = localEulerAngles;
+				Vector3 leverAngles = this.LeverObj.transform.localEulerAngles;
+				leverAngles.x += 300f * Time.deltaTime;
+				this.LeverObj.transform.localEulerAngles = leverAngles;
 			}
 			else
 			{
@@ -106,29 +106,29 @@ public partial class SlotsGameScr : MonoBehaviour
 			{
 				// The lever returns at 200 degrees per second and stops once it is at or below 10
 				// degrees.
-				Vector3 localEulerAngles2 = this.LeverObj.transform.localEulerAngles;
-				localEulerAngles2.x -= 200f * Time.deltaTime;
-				this.LeverObj.transform.localEulerAngles = localEulerAngles2;
+				Vector3 leverAngles = this.LeverObj.transform.localEulerAngles;
+				leverAngles.x -= 200f * Time.deltaTime;
+				this.LeverObj.transform.localEulerAngles = leverAngles;
 			}
 			else
 			{
 				// Each reel starts at a random angle from 0 to 349 degrees, so the reels do not
 				// spin in step.
-				Vector3 localEulerAngles3 = this.SlotAObj.transform.localEulerAngles;
-				localEulerAngles3.x = UnityEngine.Random.Range(0, 350);
-				this.SlotAObj.transform.localEulerAngles = localEulerAngles3;
-				Vector3 localEulerAngles4 = this.SlotBObj.transform.localEulerAngles;
-				localEulerAngles4.x = UnityEngine.Random.Range(0, 350);
-				this.SlotBObj.transform.localEulerAngles = localEulerAngles4;
-				Vector3 localEulerAngles5 = this.SlotCObj.transform.localEulerAngles;
-				localEulerAngles5.x = UnityEngine.Random.Range(0, 350);
-				this.SlotCObj.transform.localEulerAngles = localEulerAngles5;
+				Vector3 slotAAngles = this.SlotAObj.transform.localEulerAngles;
+				slotAAngles.x = UnityEngine.Random.Range(0, 350);
+				this.SlotAObj.transform.localEulerAngles = slotAAngles;
+				Vector3 slotBAngles = this.SlotBObj.transform.localEulerAngles;
+				slotBAngles.x = UnityEngine.Random.Range(0, 350);
+				this.SlotBObj.transform.localEulerAngles = slotBAngles;
+				Vector3 slotCAngles = this.SlotCObj.transform.localEulerAngles;
+				slotCAngles.x = UnityEngine.Random.Range(0, 350);
+				this.SlotCObj.transform.localEulerAngles = slotCAngles;
 				this.dragged = 3;
 				this.spintimer = 6;
 				// The lever snaps back to 0 degrees so it rests upright while the reels spin.
-				Vector3 localEulerAngles6 = this.LeverObj.transform.localEulerAngles;
-				localEulerAngles6.x = 0;
-				this.LeverObj.transform.localEulerAngles = localEulerAngles6;
+				Vector3 leverAngles = this.LeverObj.transform.localEulerAngles;
+				leverAngles.x = 0;
+				this.LeverObj.transform.localEulerAngles = leverAngles;
 			}
 		}
 		if (Input.GetKeyDown("space") || Input.GetKeyDown(KeyCode.Joystick1Button1))

@@ -10,20 +10,20 @@ public class TextFadeIn : MonoBehaviour
 {
     public virtual void Start()
     {
-        Color t;
-        t = this.guiText.color;
-        t.a = 0;
-        this.guiText.color = t;
+        Color color;
+        color = this.guiText.color;
+        color.a = 0;
+        this.guiText.color = color;
     }
 
     public virtual void Update()
     {
-        Color h;
+        Color color;
         if (!(this.guiText.color.a >= 1))
         {
-            h = this.guiText.color;
-            h.a += 0.25f * UnityEngine.Time.deltaTime;
-            this.guiText.color = h;
+            color = this.guiText.color;
+            color.a += 0.25f * UnityEngine.Time.deltaTime;
+            this.guiText.color = color;
         }
         else
         {
