@@ -17,7 +17,7 @@ public class bw : MonoBehaviour
 
     public bw()
     {
-        // Unused by the shown code.
+        // No script reads objectDist.
         this.objectDist = -0.1f;
     }
 
