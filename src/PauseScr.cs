@@ -115,8 +115,4 @@ public class PauseScr : MonoBehaviour
     public virtual void Main()
     {
     }
-
-    static PauseScr()
-    {
-    }
 }

@@ -331,8 +331,4 @@ public class SwipeControl : MonoBehaviour
     public virtual void Main()
     {
     }
-
-    static SwipeControl()
-    {
-    }
 }
